@@ -508,11 +508,15 @@ namespace Product_360_Spin
 
             // Create Scripts
             var scripts = new GenerateScripts(project);
-            // Only the J360 script is generated, and only when the setting is on. If it is off,
-            // nothing is produced here.
+            // Each page is generated only when its setting is on. The GIF page needs the GIF made
+            // before it.
             if (UserSettings.IsGenerateJ360)
             {
                 scripts.GenerateJ360Script();
+            }
+            if (UserSettings.IsGenerateAnimatedGIFScript)
+            {
+                scripts.GenerateAnimatedGIFScript();
             }
         }
 

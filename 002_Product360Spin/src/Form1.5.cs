@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using SeriousBit.Licensing;
-using SeriousBit.Licensing.Interfaces;
 using Microsoft.VisualBasic;
 using AForge;
 using AForge.Imaging;
@@ -16,12 +15,9 @@ using Image = System.Drawing.Image;
 using LighthouseHelpers.Helpers;
 using Product_360_Spin.Helpers;
 using Product_360_Spin.Classes;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 
 using Application = System.Windows.Forms.Application;
 using Rectangle = System.Drawing.Rectangle;
-using Microsoft.WindowsAPICodePack.Shell;
-using Product_360_Spin.CustomXML;
 using SplashScreen;
 
 

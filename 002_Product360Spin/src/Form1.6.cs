@@ -10,7 +10,6 @@ using Product_360_Spin.Forms;
 using Product_360_Spin.Helpers;
 using log4net;
 using log4net.Config;
-using BumpKit;
 using LighthouseHelpers;
 using System.IO.Compression;
 using System.Drawing.Drawing2D;

@@ -37,7 +37,11 @@ namespace Product_360_Spin
         {
             TableRotate = 0,
             Shoot,
-            Browse
+            Browse,
+            AnimationRunMode = TableRotate,
+            SingleShot = Shoot,
+            OpenExisting = Browse,
+            BatchMode
         }
 
         private readonly Dictionary<GraphicsProcessing.CropRatio, AspectRatioAction> AspectRatioActions =
@@ -236,6 +240,11 @@ namespace Product_360_Spin
         /// assembly name of this app
         /// </summary>
         private string AppName;
+
+        /// <summary>
+        /// Vendor tag put before the machine ID in the version label; empty for the standard build.
+        /// </summary>
+        private const string VendorModifier = "";
 
         /// <summary>
         /// To launch an external web browser

@@ -179,9 +179,9 @@ namespace Product_360_Spin.Classes
 
             // This copy overwrites any existing file. It throws if the named jQuery file is not
             // shipped under the application's Scripts folder.
-            File.Copy(Path.Combine(Application.StartupPath, @"Scripts\" + jQueryFilename), Path.Combine(scriptOutputDirectory, jQueryFilename), true);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Scripts\" + jQueryFilename), Path.Combine(scriptOutputDirectory, jQueryFilename), true);
 
-            String j360File = Path.Combine(Application.StartupPath, @"Scripts\" + "j360.js");
+            String j360File = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Scripts\" + "j360.js");
             // j360.js is optional: if it is not in the application's Scripts folder, the page is
             // written without it.
             if (System.IO.File.Exists(j360File))
@@ -292,9 +292,9 @@ namespace Product_360_Spin.Classes
 
             foreach (string image in ImageFiles)
             {
-                // This keeps only the text after the last backslash, which is the bare file name
-                // of a Windows path.
-                int lastIndex = image.LastIndexOf(@"\");
+                // This keeps only the text after the last path separator, which is the bare file
+                // name.
+                int lastIndex = image.LastIndexOf(Path.DirectorySeparatorChar);
                 String filename = image.Substring(lastIndex + 1);
                 sb.AppendFormat("<img src='{0}{1}' />\n", HTMLImagesPath, filename);
             }
@@ -338,9 +338,10 @@ namespace Product_360_Spin.Classes
             String htmlFilename = Path.Combine(OutputDirectory, this.ProductName + ".html");
 
             headerScript = "";
-            // The img refers to the GIF by bare name, so the GIF is expected to sit next to the
-            // page, not in the Images subfolder.
+            // The img refers to the GIF by bare name, so the GIF is copied next to the page, not
+            // into the Images subfolder.
             bodyScript = "<p align=\"center\"><img src=\"" + gifFileName + "\" /></p>";
+            File.Copy(Path.Combine(GIFSourceDirectory, gifFileName), Path.Combine(OutputDirectory, gifFileName), true);
 
             using (StreamWriter writer = new StreamWriter(htmlFilename))
             {

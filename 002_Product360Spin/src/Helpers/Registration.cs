@@ -90,7 +90,7 @@ namespace Product_360_Spin.Helpers
                 this.sm = new SerialsManager(devName, devSerial);
 
                 getMachineID();
-                this.ValidateLicenceKey(LicenceKey);
+                this.ValidateLicenceKey(LicenceKey, WithTimebomb);
             }
         }
 

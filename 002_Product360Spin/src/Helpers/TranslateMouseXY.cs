@@ -103,32 +103,13 @@ namespace Product_360_Spin.Helpers
 
             try
             {
-                float image_aspect = image_width / image_height;
-                float pictureBox_aspect = width / height;
+                // For example, an image 2000x1000 in a box 500x500 gives ratio 4, the image is
+                // shown 500x250 and padY is 125, so the mouse point (100,225) becomes (400,400).
+                RectangleF area = getZoomImageArea(new SizeF(width, height), new SizeF(image_width, image_height));
+                float ratio = image_width / area.Width;
 
-                // The aspect test picks the letterboxed axis. For example, an image 2000x1000 in a
-                // box 500x500 gives ratio 4, the image is shown 500x250 and padY is 125, so the
-                // mouse point (100,225) becomes (400,400).
-                if (image_aspect > pictureBox_aspect)
-                {
-                    // The image is wider than the PictureBox.
-                    float ratio = image_width / width;
-                    float padY = (height - image_height / ratio) / 2;
-                    
-                    x = (float)Math.Round(x * ratio, 0);
-                    y = (float)Math.Round((y - padY) * ratio, 0);
-
-                }
-                else
-                {
-                    // The PictureBox is wider than the Image.
-                    float ratio = image_height / height;
-                    float padX = (width - image_width / ratio) / 2;
-                    
-                    x = (float)Math.Round((x - padX) * ratio, 0);
-                    y = (float)Math.Round(y * ratio, 0);
-
-                }
+                x = (float)Math.Round((x - area.X) * ratio, 0);
+                y = (float)Math.Round((y - area.Y) * ratio, 0);
             }
             catch (DivideByZeroException ee)
             {
@@ -142,6 +123,32 @@ namespace Product_360_Spin.Helpers
             }
 
             return new Point((int)x, (int)y);
+        }
+
+        /// <summary>
+        /// get the area, in box coordinates, that a zoom mode box of the given size draws the
+        /// image in. The aspect test picks the letterboxed axis: an image 2000x1000 in a box
+        /// 500x500 is drawn 500x250 at (0,125).
+        /// </summary>
+        public static RectangleF getZoomImageArea(SizeF box, SizeF image)
+        {
+            float image_aspect = image.Width / image.Height;
+            float pictureBox_aspect = box.Width / box.Height;
+
+            if (image_aspect > pictureBox_aspect)
+            {
+                // The image is wider than the PictureBox.
+                float ratio = image.Width / box.Width;
+                float padY = (box.Height - image.Height / ratio) / 2;
+                return new RectangleF(0, padY, box.Width, image.Height / ratio);
+            }
+            else
+            {
+                // The PictureBox is wider than the Image.
+                float ratio = image.Height / box.Height;
+                float padX = (box.Width - image.Width / ratio) / 2;
+                return new RectangleF(padX, 0, image.Width / ratio, box.Height);
+            }
         }
 
         /// <summary>

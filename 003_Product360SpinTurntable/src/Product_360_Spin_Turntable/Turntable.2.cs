@@ -233,7 +233,7 @@ namespace Product_360_Spin_Turntable
             return this.StepperMultiplier;
         }
 
-        public enum Rotation { cw, ccw }
+        public enum Rotation { cw, ccw, Clockwise = cw, ClockWise = cw, CounterClockwise = ccw }
 
         public bool IsValidStepperBoard()
         {

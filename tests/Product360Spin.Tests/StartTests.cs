@@ -1,0 +1,121 @@
+using System;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using LighthouseHelpers;
+using Product_360_Spin;
+using Product_360_Spin.Classes;
+using Xunit;
+
+namespace Product360Spin.Tests
+{
+    /// <summary>
+    /// The program's start, and the natural order of image files.
+    /// </summary>
+    [Collection("Serial")]
+    public class StartTests
+    {
+        /// <summary>
+        /// Starts as Program.Main does: splash, then Form1 with the camera and turntable stand-ins.
+        /// First use is over and the new-project warning is off, so no dialog waits for a click.
+        /// </summary>
+        [Fact]
+        public void Form1StartsWithCameraTurntableAndDllVersions()
+        {
+            bool firstTimeUse = UserSettings.IsFirstTimeUse;
+            bool showWarning = UserSettings.IsShowNewProjectWarning;
+            UserSettings.IsFirstTimeUse = false;
+            UserSettings.IsShowNewProjectWarning = false;
+            try
+            {
+                RunOnStaThread(() =>
+                {
+                    SplashScreen.SplashScreen.ShowSplashScreen();
+                    var form = new Form1();
+                    form.Show();
+                    DateTime timeout = DateTime.Now.AddSeconds(30);
+                    while (!form.IsFormShown && DateTime.Now < timeout)
+                    {
+                        Application.DoEvents();
+                    }
+
+                    Assert.True(form.IsFormShown);
+                    Assert.Empty(Application.OpenForms.OfType<SplashScreen.SplashScreen>());
+                    Assert.Equal("Product 360 Spin", form.Text);
+                    Assert.Equal("Camera: Canon EOS 2000D", form.Controls.Find("grpCamera", true).Single().Text);
+                    Assert.DoesNotContain("Not Found", form.Controls.Find("grpTurntable", true).Single().Text);
+
+                    var status = (StatusStrip)form.Controls.Find("statusStrip1", true).Single();
+                    string version = status.Items["tsVersionNumber"].Text;
+                    Assert.StartsWith(AssemblyInformation.Version + "-", version);
+                    Assert.DoesNotContain("-SA-", version);
+
+                    var menu = (MenuStrip)form.Controls.Find("menuStrip1", true).Single();
+                    var help = (ToolStripMenuItem)menu.Items["helpToolStripMenuItem"];
+                    Assert.Matches(@"^Canon DLL: \d+\.\d+\.\d+\.\d+$", help.DropDownItems["tsmCanonDLL"].Text);
+                    Assert.Matches(@"^Turntable DLL: \d+\.\d+\.\d+\.\d+$", help.DropDownItems["tsmTurntableDLL"].Text);
+
+                    // Close would run Form1_FormClosing, which ends the process.
+                    form.Hide();
+                    form.Dispose();
+                });
+            }
+            finally
+            {
+                UserSettings.IsFirstTimeUse = firstTimeUse;
+                UserSettings.IsShowNewProjectWarning = showWarning;
+            }
+        }
+
+        [Fact]
+        public void ProjectSortsImageFilesByNumberValue()
+        {
+            var project = new Project();
+            foreach (string name in new[] { "img10.jpg", "img2.jpg", "IMG3.jpg", "img1.jpg" })
+            {
+                project.AddImageFile(name);
+            }
+
+            project.SortImageFiles(null);
+            Assert.Equal(new[] { "img1.jpg", "img2.jpg", "IMG3.jpg", "img10.jpg" }, project.GetImageFilesList());
+
+            project.SortImageFiles();
+            Assert.Equal(new[] { "img1.jpg", "img10.jpg", "img2.jpg", "IMG3.jpg" }, project.GetImageFilesList());
+        }
+
+        /// <summary>
+        /// Runs the action on its own STA thread with a message loop of its own, and rethrows
+        /// what it threw, including exceptions raised inside form event handlers.
+        /// </summary>
+        private static void RunOnStaThread(Action action)
+        {
+            Exception error = null;
+            ThreadExceptionEventHandler onThreadException = (sender, e) => error = error ?? e.Exception;
+            var thread = new Thread(() =>
+            {
+                Application.ThreadException += onThreadException;
+                try
+                {
+                    action();
+                }
+                catch (Exception ex)
+                {
+                    error = error ?? ex;
+                }
+                finally
+                {
+                    Application.ThreadException -= onThreadException;
+                }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "The start is blocked, e.g. by a modal dialog.");
+            if (error != null)
+            {
+                ExceptionDispatchInfo.Capture(error).Throw();
+            }
+        }
+    }
+}
