@@ -27,7 +27,7 @@ namespace Product_360_Spin
 				return;
 			}
 
-			if (UserSettings.ModeOfOperation != (byte)ModeOfOperation.BatchMode)
+			if (UserSettings.ModeOfOperation != (byte)ModeOfOperation.OpenExisting)
 			{
 				OperationBtn1.Visible = true;
 				OperationBtn1.Enabled = true;

@@ -462,6 +462,7 @@ namespace Product_360_Spin
                 tsProjectPath.Text = UserSettings.ProjectPath;
                 tsCameraMode.Text = GetOperationMode();
 
+                project.SetOriginalImageValues();
                 GetThumbnails(project);
                 project.CurrentSelectedImage = 0;
                 DisplayImage();

@@ -951,7 +951,6 @@ namespace Product_360_Spin
             this.lvThumbnails.MultiSelect = false;
             this.lvThumbnails.Name = "lvThumbnails";
             this.lvThumbnails.Size = new System.Drawing.Size(250, 132);
-            this.lvThumbnails.Sorting = System.Windows.Forms.SortOrder.Ascending;
             this.lvThumbnails.TabIndex = 8;
             this.lvThumbnails.TabStop = false;
             this.lvThumbnails.UseCompatibleStateImageBehavior = false;
@@ -1012,6 +1011,7 @@ namespace Product_360_Spin
             // 
             this.toolStripAspectRatioWidth.Name = "toolStripAspectRatioWidth";
             this.toolStripAspectRatioWidth.Size = new System.Drawing.Size(50, 25);
+            this.toolStripAspectRatioWidth.TextBox.MinimumSize = new System.Drawing.Size(50, 0);
             this.toolStripAspectRatioWidth.ToolTipText = "Aspect Ratio Width or Single Aspect Ratio";
             this.toolStripAspectRatioWidth.Leave += new System.EventHandler(this.toolStripAspectRatioWidth_Leave);
             this.toolStripAspectRatioWidth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.toolStripAspectRatioWidth_KeyPress);
@@ -1031,6 +1031,7 @@ namespace Product_360_Spin
             // 
             this.toolStripAspectRatioHeight.Name = "toolStripAspectRatioHeight";
             this.toolStripAspectRatioHeight.Size = new System.Drawing.Size(50, 25);
+            this.toolStripAspectRatioHeight.TextBox.MinimumSize = new System.Drawing.Size(50, 0);
             this.toolStripAspectRatioHeight.ToolTipText = "Aspect Ratio Height";
             this.toolStripAspectRatioHeight.Leave += new System.EventHandler(this.toolStripAspectRatioHeight_Leave);
             this.toolStripAspectRatioHeight.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.toolStripAspectRatioHeight_KeyPress);
@@ -1062,6 +1063,7 @@ namespace Product_360_Spin
             // 
             this.toolStripFinalSizeWidth.Name = "toolStripFinalSizeWidth";
             this.toolStripFinalSizeWidth.Size = new System.Drawing.Size(50, 25);
+            this.toolStripFinalSizeWidth.TextBox.MinimumSize = new System.Drawing.Size(50, 0);
             this.toolStripFinalSizeWidth.ToolTipText = "Final Size Width";
             this.toolStripFinalSizeWidth.Leave += new System.EventHandler(this.toolStripFinalSizeWidth_Leave);
             this.toolStripFinalSizeWidth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.toolStripFinalSizeWidth_KeyPress);
@@ -1077,6 +1079,7 @@ namespace Product_360_Spin
             // 
             this.toolStripFinalSizeHeight.Name = "toolStripFinalSizeHeight";
             this.toolStripFinalSizeHeight.Size = new System.Drawing.Size(50, 25);
+            this.toolStripFinalSizeHeight.TextBox.MinimumSize = new System.Drawing.Size(50, 0);
             this.toolStripFinalSizeHeight.ToolTipText = "Final Size Height";
             this.toolStripFinalSizeHeight.Leave += new System.EventHandler(this.toolStripFinalSizeHeight_Leave);
             this.toolStripFinalSizeHeight.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.toolStripFinalSizeHeight_KeyPress);

@@ -3,6 +3,8 @@ using Product_360_Spin.Classes;
 using Product_360_Spin.Forms;
 using Product_360_Spin.Helpers;
 using Product_360_Spin_Turntable;
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -86,6 +88,44 @@ namespace Product360Spin.Tests
                 Find<TextBox>(form, "txtEmail").Text = "user@example.com";
                 Find<Button>(form, "btnSend").PerformClick();
                 Assert.Equal(DialogResult.Abort, form.DialogResult);
+            }
+        }
+
+        /// <summary>
+        /// OK keeps the stored GIF page choice and takes the browser choice from its own box; the
+        /// jQuery list comes from Scripts\jQueryVersions.xml in the working folder.
+        /// </summary>
+        [Fact]
+        public void Options_OkKeepsGifPageAndBrowserChoice()
+        {
+            bool gifPage = UserSettings.IsGenerateAnimatedGIFScript;
+            bool browser = UserSettings.IsAutoOpenBrowser;
+            string jQueryFile = UserSettings.jQueryFilename;
+            string folder = Directory.GetCurrentDirectory();
+            try
+            {
+                Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+                UserSettings.IsGenerateAnimatedGIFScript = true;
+                UserSettings.IsAutoOpenBrowser = true;
+                UserSettings.jQueryFilename = "";
+                using (var form = new Options())
+                {
+                    form.Show();
+                    Assert.Equal(new[] { "1.12.4", "2.2.4" }, Find<ComboBox>(form, "cboJQueryVersion").Items.Cast<string>());
+                    Find<CheckBox>(form, "chkAutoLaunchBrowser").Checked = false;
+                    Find<Button>(form, "btnOK").PerformClick();
+                }
+
+                Assert.True(UserSettings.IsGenerateAnimatedGIFScript);
+                Assert.False(UserSettings.IsAutoOpenBrowser);
+                Assert.Equal("jquery-1.12.4.min.js", UserSettings.jQueryFilename);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(folder);
+                UserSettings.IsGenerateAnimatedGIFScript = gifPage;
+                UserSettings.IsAutoOpenBrowser = browser;
+                UserSettings.jQueryFilename = jQueryFile;
             }
         }
 

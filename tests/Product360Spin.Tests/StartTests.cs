@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -65,6 +67,47 @@ namespace Product360Spin.Tests
             {
                 UserSettings.IsFirstTimeUse = firstTimeUse;
                 UserSettings.IsShowNewProjectWarning = showWarning;
+            }
+        }
+
+        /// <summary>
+        /// Batch mode offers Take Shot (button 1) and Process Batch (button 3), not button 2.
+        /// </summary>
+        [Fact]
+        public void BatchModeEnablesTakeShotAndProcessBatch()
+        {
+            int mode = UserSettings.ModeOfOperation;
+            bool firstTimeUse = UserSettings.IsFirstTimeUse;
+            string productName = UserSettings.ProductName;
+            string productPath = UserSettings.ProductPath;
+            UserSettings.IsFirstTimeUse = false;
+            UserSettings.ModeOfOperation = (int)Form1.ModeOfOperation.BatchMode;
+            try
+            {
+                RunOnStaThread(() =>
+                {
+                    using (var form = new Form1())
+                    {
+                        var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                        typeof(Form1).GetField("project", flags).SetValue(form, new Project("Batch", Path.GetTempPath()));
+                        typeof(Form1).GetMethod("SetupOperationButtons", flags).Invoke(form, new object[] { Form1.ModeOfOperation.BatchMode });
+                        typeof(Form1).GetMethod("EnableOperationButtons", flags).Invoke(form, null);
+
+                        Func<string, Button> button = name => (Button)form.Controls.Find(name, true).Single();
+                        Assert.Equal("Take Shot", button("OperationBtn1").Text);
+                        Assert.True(button("OperationBtn1").Enabled);
+                        Assert.False(button("OperationBtn2").Enabled);
+                        Assert.Equal("Process Batch", button("OperationBtn3").Text);
+                        Assert.True(button("OperationBtn3").Enabled);
+                    }
+                });
+            }
+            finally
+            {
+                UserSettings.ModeOfOperation = mode;
+                UserSettings.IsFirstTimeUse = firstTimeUse;
+                UserSettings.ProductName = productName;
+                UserSettings.ProductPath = productPath;
             }
         }
 

@@ -164,6 +164,7 @@ namespace Product_360_Spin.Forms
             chkAutoLaunchBrowser.Checked = UserSettings.IsAutoOpenBrowser;
             chkScriptsUseTreeOutput.Checked = UserSettings.IsUseTreeOutput;
             chkJ360Scripts.Checked = UserSettings.IsGenerateJ360;
+            chkAnimatedGifScripts.Checked = UserSettings.IsGenerateAnimatedGIFScript;
             chkMagicToolBoxScripts.Enabled = false;
             chkAnimatedGifScripts.Enabled = false;
 
@@ -204,7 +205,7 @@ namespace Product_360_Spin.Forms
 
         private bool GetOpenBrowserStatus()
         {
-            if(chkJ360Scripts.Checked)
+            if(chkAutoLaunchBrowser.Checked)
             {
                 return true;
             }
