@@ -492,7 +492,9 @@ namespace Product_360_Spin
         private bool ExitProgrammeCheck() { return true; }
         private void ExitProgramme()
         {
-            Application.Exit();
+            // Close, not Application.Exit: Mono's Application.Exit raises FormClosing while holding
+            // its form-list lock, so Environment.Exit there deadlocks with the finalizer.
+            this.Close();
         }
 
         private void watermarkEditorToolStripMenuItem_Click(object sender, EventArgs e)

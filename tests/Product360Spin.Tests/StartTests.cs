@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using LighthouseHelpers;
@@ -31,7 +30,7 @@ namespace Product360Spin.Tests
             UserSettings.IsShowNewProjectWarning = false;
             try
             {
-                RunOnStaThread(() =>
+                SequenceTests.RunOnStaThread(() =>
                 {
                     SplashScreen.SplashScreen.ShowSplashScreen();
                     var form = new Form1();
@@ -84,7 +83,7 @@ namespace Product360Spin.Tests
             UserSettings.ModeOfOperation = (int)Form1.ModeOfOperation.BatchMode;
             try
             {
-                RunOnStaThread(() =>
+                SequenceTests.RunOnStaThread(() =>
                 {
                     using (var form = new Form1())
                     {
@@ -125,40 +124,6 @@ namespace Product360Spin.Tests
 
             project.SortImageFiles();
             Assert.Equal(new[] { "img1.jpg", "img10.jpg", "img2.jpg", "IMG3.jpg" }, project.GetImageFilesList());
-        }
-
-        /// <summary>
-        /// Runs the action on its own STA thread with a message loop of its own, and rethrows
-        /// what it threw, including exceptions raised inside form event handlers.
-        /// </summary>
-        private static void RunOnStaThread(Action action)
-        {
-            Exception error = null;
-            ThreadExceptionEventHandler onThreadException = (sender, e) => error = error ?? e.Exception;
-            var thread = new Thread(() =>
-            {
-                Application.ThreadException += onThreadException;
-                try
-                {
-                    action();
-                }
-                catch (Exception ex)
-                {
-                    error = error ?? ex;
-                }
-                finally
-                {
-                    Application.ThreadException -= onThreadException;
-                }
-            });
-            thread.IsBackground = true;
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "The start is blocked, e.g. by a modal dialog.");
-            if (error != null)
-            {
-                ExceptionDispatchInfo.Capture(error).Throw();
-            }
         }
     }
 }

@@ -1,0 +1,284 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using FTD2XX_NET;
+using log4net;
+using log4net.Appender;
+using log4net.Core;
+using log4net.Repository.Hierarchy;
+using Product_360_Spin;
+using Product_360_Spin.Classes;
+using Product_360_Spin.Forms;
+using Product_360_Spin.Properties;
+using Xunit;
+
+namespace Product360Spin.Tests
+{
+    /// <summary>
+    /// Form1's run sequence on the stand-ins, the J360 page's no-images path and the 360
+    /// post-processing pass, each in its own temp folder.
+    /// </summary>
+    [Collection("Serial")]
+    public class SequenceTests : IDisposable
+    {
+        private readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "SequenceTests-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void RunSequence_SavesNamedShotsInOrder_TurningBetweenShots()
+        {
+            using (var shots = new ShotFiles(Path.Combine(dir, "Spin", "Original")))
+            {
+                OnNewProduct(form =>
+                {
+                    ((NumericUpDown)form.Controls.Find("numNumberOfShots", true)[0]).Value = 4;
+                    ((NumericUpDown)form.Controls.Find("numAngleOfRotation", true)[0]).Value = 360;
+                    var run = (Button)form.Controls.Find("OperationBtn2", true)[0];
+                    Assert.Equal("Run Sequence", run.Text);
+                    long start = FTDI.Position;
+
+                    run.PerformClick();
+
+                    // 360 / 4 * 8.8888 = 800 steps clockwise after each shot; the last brings it home.
+                    Assert.Equal(Enumerable.Range(0, 4).Select(i => $"Spin_{i + 1:D4}.jpg at {start - 800 * i}"), shots.Taken);
+                    Assert.Equal(start - 3200, FTDI.Position);
+                    Assert.Equal(4, Directory.GetFiles(Path.Combine(dir, "Spin", "Modified")).Length);
+                });
+            }
+        }
+
+        [Fact]
+        public void J360_WithNoImages_SaysSoAndWritesNoPage()
+        {
+            bool told = false;
+            OnNewProduct(form =>
+            {
+                Answer("No Image Files to Process", box => { told = true; box.Close(); });
+                var tools = (ToolStripMenuItem)Menu(form)["toolsToolStripMenuItem"];
+                ((ToolStripMenuItem)tools.DropDownItems["generateScriptsToolStripMenuItem"]).DropDownItems["j360ToolStripMenuItem"].PerformClick();
+            });
+
+            Assert.True(told);
+            Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(dir, "Spin", "Scripts")));
+        }
+
+        [Fact]
+        public void PostProcess360Mode_CropsResizesLevelsSharpens_NamedByIndex()
+        {
+            string modified = Directory.CreateDirectory(Path.Combine(dir, "Modified")).FullName;
+            var files = new List<string> { "IMG_9.jpg", "IMG_10.jpg" };
+            for (int i = 0; i < 2; i++)
+            {
+                using (var image = new Bitmap(200, 100))
+                using (var g = Graphics.FromImage(image))
+                {
+                    g.Clear(Color.FromArgb(80 * i, 80 * i, 80 * i));
+                    g.FillRectangle(Brushes.White, 100, 0, 100, 100);
+                    image.Save(Path.Combine(dir, files[i]), ImageFormat.Jpeg);
+                }
+            }
+
+            // As Form1's PostProcess360AnimationMode sets it; the box is the left half of the display.
+            var f = new PostProcess360Mode
+            {
+                UseProductName = "Mug", SourcePath = dir, DestinationPath = modified, ImageFiles = files,
+                IsUseProductName = true, IsAutoCropImages = true, IsAutoResizeImages = true,
+                IsApplyLevels = true, IsAutoSharpenImage = true,
+                CropBox = new Rectangle(0, 0, 50, 50), RelativeImageArea = new Rectangle(0, 0, 100, 50),
+                CropMultiplier = new SizeF(2, 2), FinalImageSize = new Size(30, 20), LevelsMin = 0, LevelsMax = 160
+            };
+            RunOnStaThread(() =>
+            {
+                Assert.Equal(DialogResult.OK, f.ShowDialog());
+                f.Dispose();
+            });
+
+            Assert.True(f.IsUseModified);
+            string[] outputs = Directory.GetFiles(modified).OrderBy(n => n).ToArray();
+            Assert.Equal(new[] { "Mug_0001.jpg", "Mug_0002.jpg" }, outputs.Select(Path.GetFileName));
+            for (int i = 0; i < 2; i++)
+            {
+                using (var image = new Bitmap(outputs[i]))
+                {
+                    Assert.Equal(new Size(30, 20), image.Size);
+                    // The dark half's grey 0 or 80, stretched by 0..160.
+                    Assert.InRange(image.GetPixel(15, 10).R, 128 * i - 12, 128 * i + 12);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Shows Form1, makes the product "Spin" in the temp folder through File > New and its
+        /// dialog, then runs the body. All settings are restored afterwards.
+        /// </summary>
+        private void OnNewProduct(Action<Form1> body)
+        {
+            var saved = Settings.Default.Properties.Cast<SettingsProperty>().ToDictionary(p => p.Name, p => Settings.Default[p.Name]);
+            UserSettings.IsFirstTimeUse = UserSettings.IsShowNewProjectWarning = UserSettings.IsReuseProductSettings = false;
+            UserSettings.IsCreateAnimatedGIF = UserSettings.IsAutoGenerateScripts = UserSettings.IsAutoOpenBrowser = false;
+            UserSettings.ModeOfOperation = (int)Form1.ModeOfOperation.AnimationRunMode;
+            UserSettings.IsUseProductName = true;
+            UserSettings.ProductPath = dir;
+            try
+            {
+                TurntableTests.InModelsFolder(() =>
+                {
+                    RunOnStaThread(() =>
+                    {
+                        var form = new Form1();
+                        form.Show();
+                        while (!form.IsFormShown)
+                        {
+                            Application.DoEvents();
+                        }
+                        Answer("New Product", dialog =>
+                        {
+                            dialog.Controls.Find("txtProductName", true)[0].Text = "Spin";
+                            ((Button)dialog.Controls.Find("btnOK", true)[0]).PerformClick();
+                        });
+                        ((ToolStripMenuItem)Menu(form)["fileToolStripMenuItem"]).DropDownItems["MenuItemNew"].PerformClick();
+                        try
+                        {
+                            body(form);
+                        }
+                        finally
+                        {
+                            // Close would run Form1_FormClosing, which ends the process.
+                            form.Hide();
+                            form.Dispose();
+                        }
+                    });
+                    return 0;
+                });
+            }
+            finally
+            {
+                foreach (var setting in saved)
+                {
+                    Settings.Default[setting.Key] = setting.Value;
+                }
+                Settings.Default.Save();
+            }
+        }
+
+        private static ToolStripItemCollection Menu(Form1 form)
+        {
+            return ((MenuStrip)form.Controls.Find("menuStrip1", true)[0]).Items;
+        }
+
+        /// <summary>
+        /// Answers the next modal form with this title that opens on the calling thread.
+        /// </summary>
+        private static void Answer(string title, Action<Form> answer)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(d => d.Modal && d.Text == title);
+                if (dialog != null)
+                {
+                    timer.Dispose();
+                    answer(dialog);
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Runs the action on an STA thread and rethrows what it threw. Workers post back to this
+        /// thread: Mono's WinForms context posts to the process's first UI thread, maybe gone.
+        /// </summary>
+        internal static void RunOnStaThread(Action action)
+        {
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                ThreadExceptionEventHandler onError = (sender, e) => error = error ?? e.Exception;
+                Application.ThreadException += onError;
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                SynchronizationContext.SetSynchronizationContext(new ThreadContext());
+                try
+                {
+                    action();
+                }
+                catch (Exception ex)
+                {
+                    error = error ?? ex;
+                }
+                WindowsFormsSynchronizationContext.AutoInstall = true;
+                Application.ThreadException -= onError;
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "Blocked, e.g. by a modal dialog.");
+            if (error != null)
+            {
+                ExceptionDispatchInfo.Capture(error).Throw();
+            }
+        }
+
+        private sealed class ThreadContext : SynchronizationContext
+        {
+            private readonly Control control = new Control();
+
+            public ThreadContext()
+            {
+                control.CreateControl();
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                control.BeginInvoke(d, state);
+            }
+        }
+
+        /// <summary>
+        /// Each new file in the folder with the board's position, as the program logs a shot.
+        /// </summary>
+        private sealed class ShotFiles : AppenderSkeleton, IDisposable
+        {
+            private readonly string folder;
+            public readonly List<string> Taken = new List<string>();
+            private readonly HashSet<string> seen = new HashSet<string>();
+            private readonly Hierarchy log = (Hierarchy)LogManager.GetRepository();
+            private readonly bool configured;
+
+            public ShotFiles(string folder)
+            {
+                this.folder = folder;
+                configured = log.Configured;
+                log.Root.AddAppender(this);
+                log.Configured = true;
+            }
+
+            public void Dispose()
+            {
+                log.Root.RemoveAppender(this);
+                log.Configured = configured;
+            }
+
+            protected override void Append(LoggingEvent loggingEvent)
+            {
+                if (loggingEvent.RenderedMessage.StartsWith("Took picture"))
+                {
+                    foreach (string file in Directory.GetFiles(folder).Where(seen.Add))
+                    {
+                        Taken.Add(Path.GetFileName(file) + " at " + FTDI.Position);
+                    }
+                }
+            }
+        }
+    }
+}
