@@ -128,6 +128,14 @@ namespace Product_360_Spin
 			OperationMode.Add(ModeOfOperation.AnimationRunMode, "360 Animation - Run Mode");
 			OperationMode.Add(ModeOfOperation.SingleShot, "Single Shot Mode");
 			OperationMode.Add(ModeOfOperation.BatchMode, "Batch Mode");
+
+			// Tools > Mode of Operation offers the same modes under the same names.
+			foreach (var mode in OperationMode)
+			{
+				ToolStripMenuItem item = new ToolStripMenuItem(mode.Value) { Tag = mode.Key };
+				item.Click += MenuItemModeOfOperationChoice_Click;
+				MenuItemModeOfOperation.DropDownItems.Add(item);
+			}
 		}
 
 		/// <summary>

@@ -182,6 +182,10 @@ namespace Product_360_Spin
             txtHistogramMinLevel.Refresh();
             sliderHistogramLevels.Refresh();
 
+            // Original Ratio follows the shots once their size is known.
+            if (toolStripAspectRatioUserSelect.SelectedIndex == (int)GraphicsProcessing.CropRatio.Original)
+                SetOriginalAspectRatio();
+
             // Update Toolstrip controls
             UpdateToolstripAspectRatioAndFinalSize();
         }
@@ -216,6 +220,7 @@ namespace Product_360_Spin
         {
             CloseExistingProject();
 
+            DisableOperationButtons();
             DisableToolstripControls();
             DisableMenuItems();
             DisableTurntableControls();
@@ -301,9 +306,14 @@ namespace Product_360_Spin
                 if (Directory.Exists(product_path))
                 {
                     // If the user declines to clear an existing folder of the same name, the
-                    // method returns from inside the try. That skips disposing the dialog and
-                    // re-enabling the operation buttons at the end.
-                    if (!ClearProductDirectory(product_path)) { return; }
+                    // previous product, already saved and released, is closed as File > Close
+                    // does.
+                    if (!ClearProductDirectory(product_path))
+                    {
+                        theNewProduct.Dispose();
+                        MenuItemClose_Click(this, EventArgs.Empty);
+                        return;
+                    }
                 }
 
                 project = new Project(theNewProduct.ProjectName, theNewProduct.ProjectPath);
@@ -318,6 +328,12 @@ namespace Product_360_Spin
                 UserSettings.ProductName = project.ProductName;
                 UserSettings.ProductPath = project.ProductPath;
                 tsProjectPath.Text = UserSettings.ProjectPath;
+                // A new product is for taking pictures, so it leaves the view-only mode of an
+                // opened one.
+                if (UserSettings.ModeOfOperation == (int)ModeOfOperation.OpenExisting)
+                {
+                    UserSettings.ModeOfOperation = (int)ModeOfOperation.AnimationRunMode;
+                }
                 tsCameraMode.Text = GetOperationMode();
 
                 SetupOperationButtons((ModeOfOperation)UserSettings.ModeOfOperation);
@@ -481,6 +497,7 @@ namespace Product_360_Spin
             {
                 project.ClearImages();
                 project.Dispose();
+                project = null;
             }
             ClearImageControls();
 
@@ -631,6 +648,28 @@ namespace Product_360_Spin
             contRotForm.ShowDialog();
         }
 
+        private void MenuItemModeOfOperation_DropDownOpening(object sender, EventArgs e)
+        {
+            foreach (ToolStripMenuItem item in MenuItemModeOfOperation.DropDownItems)
+            {
+                item.Checked = (int)(ModeOfOperation)item.Tag == UserSettings.ModeOfOperation;
+            }
+        }
+
+        /// <summary>
+        /// Stores the chosen mode and sets the operation buttons, the turntable controls and the
+        /// status label for it, as a new product does.
+        /// </summary>
+        private void MenuItemModeOfOperationChoice_Click(object sender, EventArgs e)
+        {
+            UserSettings.ModeOfOperation = (int)(ModeOfOperation)((ToolStripMenuItem)sender).Tag;
+            UserSettings.IsTakePictures = true;
+            tsCameraMode.Text = GetOperationMode();
+
+            SetupOperationButtons((ModeOfOperation)UserSettings.ModeOfOperation);
+            EnableOperationButtons();
+        }
+
         private void MenuItemOptions_Click(object sender, EventArgs e)
         {
             OptionsForm();
@@ -733,9 +772,16 @@ namespace Product_360_Spin
             if (keyBox.ShowDialog() != DialogResult.OK)
                 return;
 
-            // reg is created but its result is not checked before the key is stored and success is
-            // reported.
+            // Only a valid key that has not expired is stored.
             Registration reg = new Registration(keyBox.txtLicenceKey.Text);
+            if (!reg.IsLicenceKeyValid || reg.IsLicenceKeyExpired)
+            {
+                Logger.Info("Licence key refused");
+                MessageBoxEx.Show(this,
+                "Licence Key is not valid",
+                "Invalid Licence Key", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             UserSettings.CDKey = keyBox.txtLicenceKey.Text;
             UserSettings.UserEmail = keyBox.txtEmailAddress.Text;
 
@@ -830,10 +876,13 @@ namespace Product_360_Spin
 
         private void toolStripBtnSwitchARWH_Click(object sender, EventArgs e)
         {
-            // Width and height swap, so 4:3 becomes 3:4. Empty or non-numeric text throws here
-            // because there is no guard.
-            double w = Convert.ToDouble(toolStripAspectRatioHeight.Text);
-            double h = Convert.ToDouble(toolStripAspectRatioWidth.Text);
+            // Width and height swap, so 4:3 becomes 3:4. Empty or non-numeric text counts as 0.
+            double w;
+            try { w = Convert.ToDouble(toolStripAspectRatioHeight.Text); }
+            catch { w = 0; }
+            double h;
+            try { h = Convert.ToDouble(toolStripAspectRatioWidth.Text); }
+            catch { h = 0; }
 
             UserSettings.AspectRatio = new SizeF((float)w, (float)h);
             UpdateToolstripAspectRatioAndFinalSize();

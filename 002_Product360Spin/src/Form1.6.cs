@@ -392,7 +392,8 @@ namespace Product_360_Spin
         private void LoadApplicationSettings()
         {
             // isLoadingData stays true across the whole load, including the toolstrip index
-            // change. project must be non-null, as both branches use it.
+            // change, and the chosen ratio is applied once afterwards. project must be non-null,
+            // as both branches use it.
             isLoadingData = true;
             if (UserSettings.IsReuseProductSettings)
             {
@@ -421,6 +422,8 @@ namespace Product_360_Spin
                 UserSettings.IsUseCableRelease = false;
             }
             isLoadingData = false;
+            // The ratio the list now shows is the one the crop box and final size use.
+            LookupUserSelectedAspectRatio();
         }
 
         private void saveToolStripMenuItem_Click(object sender, EventArgs e)

@@ -60,6 +60,7 @@ namespace Product_360_Spin
             this.MenuItemRotateTableContinuously = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator14 = new System.Windows.Forms.ToolStripSeparator();
             this.MenuItemOptions = new System.Windows.Forms.ToolStripMenuItem();
+            this.MenuItemModeOfOperation = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.contentsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.indexToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -451,6 +452,7 @@ namespace Product_360_Spin
             this.toolStripSeparator6,
             this.MenuItemRotateTableContinuously,
             this.toolStripSeparator14,
+            this.MenuItemModeOfOperation,
             this.MenuItemOptions});
             this.toolsToolStripMenuItem.Name = "toolsToolStripMenuItem";
             this.toolsToolStripMenuItem.Size = new System.Drawing.Size(47, 20);
@@ -588,6 +590,13 @@ namespace Product_360_Spin
             this.MenuItemOptions.Size = new System.Drawing.Size(237, 22);
             this.MenuItemOptions.Text = "&Options";
             this.MenuItemOptions.Click += new System.EventHandler(this.MenuItemOptions_Click);
+            // 
+            // MenuItemModeOfOperation
+            // 
+            this.MenuItemModeOfOperation.Name = "MenuItemModeOfOperation";
+            this.MenuItemModeOfOperation.Size = new System.Drawing.Size(237, 22);
+            this.MenuItemModeOfOperation.Text = "Mode of Operation";
+            this.MenuItemModeOfOperation.DropDownOpening += new System.EventHandler(this.MenuItemModeOfOperation_DropDownOpening);
             // 
             // helpToolStripMenuItem
             // 

@@ -75,6 +75,7 @@ namespace Product_360_Spin
         private ToolStripSeparator toolStripSeparator3;
         private ToolStripMenuItem toolsToolStripMenuItem;
         private ToolStripMenuItem MenuItemOptions;
+        private ToolStripMenuItem MenuItemModeOfOperation;
         private ToolStripMenuItem helpToolStripMenuItem;
         private ToolStripMenuItem contentsToolStripMenuItem;
         private ToolStripMenuItem indexToolStripMenuItem;

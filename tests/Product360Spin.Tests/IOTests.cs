@@ -135,6 +135,7 @@ namespace Product360Spin.Tests
 
             string j360 = Path.Combine(project.ProductScriptpath, "j360");
             Assert.True(File.Exists(Path.Combine(j360, "Scripts", "jquery-default.min.js")));
+            Assert.True(File.Exists(Path.Combine(j360, "Scripts", "j360.js")));
             Assert.Equal(3, Directory.GetFiles(Path.Combine(j360, "Images"), "Mug_*.jpg").Length);
             Assert.Contains("<script src=\"Scripts/jquery-default.min.js\"", File.ReadAllText(Path.Combine(j360, "Mug.html")));
             string script = File.ReadAllText(Path.Combine(j360, "Scripts", "Mug.js"));

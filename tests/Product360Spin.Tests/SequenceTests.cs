@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -22,8 +23,9 @@ using Xunit;
 namespace Product360Spin.Tests
 {
     /// <summary>
-    /// Form1's run sequence on the stand-ins, the J360 page's no-images path and the 360
-    /// post-processing pass, each in its own temp folder.
+    /// Form1's run sequence on the stand-ins, its modes, products, crop toolbar and licence key
+    /// entry, the J360 page's no-images path and the 360 post-processing pass, each in its own
+    /// temp folder.
     /// </summary>
     [Collection("Serial")]
     public class SequenceTests : IDisposable
@@ -71,6 +73,155 @@ namespace Product360Spin.Tests
 
             Assert.True(told);
             Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(dir, "Spin", "Scripts")));
+        }
+
+        [Fact]
+        public void NewAfterOpen_GivesRunModeBack()
+        {
+            OnNewProduct(form =>
+            {
+                SaveShot(Path.Combine(dir, "Spin", "Original", "Spin_0001.jpg"));
+                // The folder dialog starts at the open product's folder.
+                Answer("Browse For Folder", dialog => Find<Button>(dialog, "OK").PerformClick());
+                MenuItem(form, "fileToolStripMenuItem", "MenuItemOpen").PerformClick();
+                Assert.Equal((int)Form1.ModeOfOperation.OpenExisting, UserSettings.ModeOfOperation);
+
+                Answer("New Product", dialog =>
+                {
+                    dialog.Controls.Find("txtProductName", true)[0].Text = "Mug";
+                    Find<Button>(dialog, "btnOK").PerformClick();
+                });
+                MenuItem(form, "fileToolStripMenuItem", "MenuItemNew").PerformClick();
+
+                Assert.Equal("360 Animation - Run Mode", Status(form, "tsCameraMode").Text);
+                Assert.Equal("Test Shot", Find<Button>(form, "OperationBtn1").Text);
+                Assert.True(Find<Button>(form, "OperationBtn1").Enabled);
+                Assert.Equal("Run Sequence", Find<Button>(form, "OperationBtn2").Text);
+            });
+        }
+
+        [Fact]
+        public void ModeOfOperationMenu_SetsButtonsAndTurntableControls()
+        {
+            OnNewProduct(form =>
+            {
+                var modes = (ToolStripMenuItem)MenuItem(form, "toolsToolStripMenuItem", "MenuItemModeOfOperation");
+                Func<string, ToolStripItem> mode = text => modes.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text);
+
+                mode("Single Shot Mode").PerformClick();
+                Assert.Equal((int)Form1.ModeOfOperation.SingleShot, UserSettings.ModeOfOperation);
+                Assert.Equal("Single Shot Mode", Status(form, "tsCameraMode").Text);
+                Assert.Equal("Take Shot", Find<Button>(form, "OperationBtn1").Text);
+                Assert.Equal("Process Shot", Find<Button>(form, "OperationBtn2").Text);
+                Assert.False(Find<NumericUpDown>(form, "numNumberOfShots").Enabled);
+
+                mode("Batch Mode").PerformClick();
+                Assert.Equal("Process Batch", Find<Button>(form, "OperationBtn3").Text);
+                Assert.False(Find<Button>(form, "OperationBtn2").Visible);
+
+                mode("360 Animation - Run Mode").PerformClick();
+                Assert.Equal("Run Sequence", Find<Button>(form, "OperationBtn2").Text);
+                Assert.True(Find<Button>(form, "OperationBtn2").Visible);
+                Assert.True(Find<NumericUpDown>(form, "numNumberOfShots").Enabled);
+            });
+        }
+
+        [Fact]
+        public void Close_LeavesNothingToActOn()
+        {
+            string shot = Path.Combine(dir, "Spin", "Original", "Spin_0001.jpg");
+            bool asked = false;
+            OnNewProduct(form =>
+            {
+                SaveShot(shot);
+                MenuItem(form, "fileToolStripMenuItem", "MenuItemClose").PerformClick();
+
+                Answer("Warning: Existing data will be deleted", box => { asked = true; box.Close(); });
+                MenuItem(form, "editToolStripMenuItem", "clearImagesToolStripMenuItem").PerformClick();
+                Assert.False(Find<Button>(form, "OperationBtn1").Enabled);
+            });
+
+            Assert.False(asked);
+            Assert.True(File.Exists(shot));
+        }
+
+        [Fact]
+        public void NewOnExistingName_Declined_LeavesNoProductOpen()
+        {
+            string shot = Path.Combine(dir, "Spin", "Original", "Spin_0001.jpg");
+            OnNewProduct(form =>
+            {
+                SaveShot(shot);
+                Answer("New Product", dialog =>
+                {
+                    dialog.Controls.Find("txtProductName", true)[0].Text = "Spin";
+                    Find<Button>(dialog, "btnOK").PerformClick();
+                });
+                Answer("New Product Folder Is Not Empty", box => box.Close());
+                MenuItem(form, "fileToolStripMenuItem", "MenuItemNew").PerformClick();
+
+                Assert.Equal("", Status(form, "tsProjectPath").Text);
+                Assert.False(MenuItem(form, "fileToolStripMenuItem", "MenuItemClose").Enabled);
+                Assert.False(Find<Button>(form, "OperationBtn1").Enabled);
+            });
+
+            Assert.True(File.Exists(shot));
+        }
+
+        [Fact]
+        public void AspectRatioSwap_TakesEmptyBoxAsZero_AndSwapsAChosenRatio()
+        {
+            OnNewProduct(form =>
+            {
+                var toolbar = ((ToolStrip)form.Controls.Find("toolStrip1", true)[0]).Items;
+                Assert.Equal("", toolbar["toolStripAspectRatioHeight"].Text);
+
+                toolbar["toolStripBtnSwitchARWH"].PerformClick();
+                Assert.Equal("", toolbar["toolStripAspectRatioWidth"].Text);
+
+                ((ToolStripComboBox)toolbar["toolStripAspectRatioUserSelect"]).SelectedItem = "3 x 4";
+                toolbar["toolStripBtnSwitchARWH"].PerformClick();
+                Assert.Equal("4", toolbar["toolStripAspectRatioWidth"].Text);
+                Assert.Equal("3", toolbar["toolStripAspectRatioHeight"].Text);
+            });
+        }
+
+        [Fact]
+        public void NewProduct_UsesTheListedOriginalRatio_ForTheFinalSize()
+        {
+            OnNewProduct(form =>
+            {
+                var toolbar = ((ToolStrip)form.Controls.Find("toolStrip1", true)[0]).Items;
+                Assert.Equal("Original Ratio", toolbar["toolStripAspectRatioUserSelect"].Text);
+                Assert.NotEqual(0f, UserSettings.AspectRatio.Width);
+
+                // The camera stand-in shoots 1200x800.
+                Find<Button>(form, "OperationBtn1").PerformClick();
+                toolbar["toolStripFinalSizeWidth"].Text = "600";
+                typeof(Form1).GetMethod("toolStripFinalSizeWidth_Leave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+
+                Assert.Equal(new Size(600, 400), UserSettings.FinalImageSize);
+            });
+        }
+
+        [Fact]
+        public void EnterLicenceKey_RefusesAnInvalidKey_AndStoresNothing()
+        {
+            bool refused = false;
+            string key = UserSettings.CDKey;
+            OnNewProduct(form =>
+            {
+                Answer("Register Licence Key", dialog =>
+                {
+                    dialog.Controls.Find("txtLicenceKey", true)[0].Text = "ABCD-1234-MADE-UP";
+                    Find<Button>(dialog, "btnOK").PerformClick();
+                });
+                Answer("Invalid Licence Key", box => { refused = true; box.Close(); });
+                MenuItem(form, "helpToolStripMenuItem", "enterLicenceKeyToolStripMenuItem").PerformClick();
+
+                Assert.True(refused);
+                Assert.Equal(key, UserSettings.CDKey);
+            });
         }
 
         [Fact]
@@ -175,6 +326,38 @@ namespace Product360Spin.Tests
         private static ToolStripItemCollection Menu(Form1 form)
         {
             return ((MenuStrip)form.Controls.Find("menuStrip1", true)[0]).Items;
+        }
+
+        private static ToolStripItem MenuItem(Form1 form, string menu, string item)
+        {
+            return ((ToolStripMenuItem)Menu(form)[menu]).DropDownItems[item];
+        }
+
+        private static ToolStripItem Status(Form1 form, string item)
+        {
+            return ((StatusStrip)form.Controls.Find("statusStrip1", true)[0]).Items[item];
+        }
+
+        /// <summary>
+        /// The control of this type with this name, or the button with this text on a dialog.
+        /// </summary>
+        private static T Find<T>(Form form, string name) where T : Control
+        {
+            return form.Controls.Find(name, true).OfType<T>().FirstOrDefault()
+                ?? AllControls(form).OfType<T>().First(c => c.Text.Replace("&", "") == name);
+        }
+
+        private static IEnumerable<Control> AllControls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+        }
+
+        private static void SaveShot(string path)
+        {
+            using (var image = new Bitmap(1200, 800))
+            {
+                image.Save(path, ImageFormat.Jpeg);
+            }
         }
 
         /// <summary>
