@@ -689,9 +689,9 @@ namespace Product_360_Spin
             }
             if (turntable != null)
             {
-                // IsUseSlowSpeed takes the value of IsRotateTableNormally, matching the Checked
-                // state set above when slow speed is available.
-                turntable.IsUseSlowSpeed = UserSettings.IsRotateTableNormally;
+                // Slow speed is used only when the user has not chosen to rotate normally, as the
+                // run sequence sets it.
+                turntable.IsUseSlowSpeed = !UserSettings.IsRotateTableNormally;
             }
         }
 

@@ -571,11 +571,12 @@ namespace Product_360_Spin
 			string[] Files = IOHelpers.GetImagefiles(project.ProductTempPath);
 			string sourceFile = Files[0];
 
-			// A retake adds the file name to the project list again. File.Copy without overwrite
-			// throws if the earlier file is still there.
+			// A retake replaces the earlier file of the same name, which stays once in the project
+			// list.
 			string destinationFile = Path.Combine(project.ProductOriginalsPath, IOHelpers.GetFilename(txtSingleShotFilename.Text));
-			project.AddImageFile(Path.GetFileName(destinationFile));
-			File.Copy(sourceFile, destinationFile);
+			if (!project.GetImageFilesList().Contains(Path.GetFileName(destinationFile)))
+				project.AddImageFile(Path.GetFileName(destinationFile));
+			File.Copy(sourceFile, destinationFile, true);
 			Logger.Info("Finished taking picture");
 		}
 

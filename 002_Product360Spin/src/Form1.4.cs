@@ -75,7 +75,7 @@ namespace Product_360_Spin
                 else
                 {
                     Logger.Info("DisplayImage(): No captured image to display");
-                    display_image = null;
+                    return;
                 }
 
                 // The bounds check keeps a selection index from a project with more files than
@@ -98,13 +98,12 @@ namespace Product_360_Spin
                 else
                 {
                     Logger.Info("DisplayImage(): No test image to display");
-                    display_image = null;
+                    return;
                 }
             }
 
             // Levels are applied to a fresh copy read from disk on every call, so repeated
-            // redisplays never stack the adjustment. If display_image is null at this point, the
-            // cast and the later new Bitmap(display_image) have nothing to work on.
+            // redisplays never stack the adjustment.
             Logger.Info("DisplayImage(): Apply levels to display Image");
             int levels_min = UserSettings.LevelsMin;
             int levels_max = UserSettings.LevelsMax;

@@ -81,7 +81,7 @@ namespace Product_360_Spin
                 Logger.Error("FinalSizeWidth Conversion", ex1);
                 isLoadingData = true;
                 MessageBoxEx.Show(this, "Invalid value entered", "Invalid Value", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                toolStripFinalSizeWidth.Text = "";
+                toolStripFinalSizeHeight.Text = "";
             }
             catch (OverflowException ex2)
             {
@@ -89,14 +89,14 @@ namespace Product_360_Spin
                 MessageBoxEx.Show(this, "Number entered tool large", "Invalid Value", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 isLoadingData = true;
                 MessageBoxEx.Show(this, "Invalid value entered", "Invalid Value", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                toolStripFinalSizeWidth.Text = "";
+                toolStripFinalSizeHeight.Text = "";
             }
             catch (Exception ex)
             {
                 Logger.Error("FinalSizeWidth Conversion", ex);
                 isLoadingData = true;
                 MessageBoxEx.Show(this, "Invalid value entered", "Invalid Value", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                toolStripFinalSizeWidth.Text = "";
+                toolStripFinalSizeHeight.Text = "";
             }
             finally
             {
@@ -383,9 +383,8 @@ namespace Product_360_Spin
         private void ProductImage_MouseMove(object sender, MouseEventArgs e)
         {
             if (ProductImage.Image == null) return;
-            // Plain hovering is ignored; only a drag that began here, or a left-button move,
-            // changes the box.
-            if (this.IsMouseDown == false && e.Button != MouseButtons.Left) return;
+            // Plain hovering is ignored; only a drag that began on the image changes the box.
+            if (this.IsMouseDown == false) return;
 
             int width = 0;
             int height = 0;

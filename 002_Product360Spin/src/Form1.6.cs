@@ -38,9 +38,9 @@ namespace Product_360_Spin
             int tmpX = UserSettings.RelativeImageArea.X + UserSettings.CropBox.X;
             int tmpY = UserSettings.RelativeImageArea.Y + UserSettings.CropBox.Y;
             Rectangle cropBox = new Rectangle(new Point(tmpX, tmpY), UserSettings.CropBox.Size);
-            // Rectangle.IsEmpty is true only when X, Y, Width and Height are all zero, so a
-            // zero-size box at a non-zero image offset still goes on to the drawing below.
-            if (cropBox.IsEmpty)
+            // The size is checked, not the rectangle: Rectangle.IsEmpty needs X and Y zero too, and
+            // the box is shifted by the image's offset.
+            if (cropBox.Size.IsEmpty)
             {
                 //Do not attempt to draw anything into cropbox as it is empty
                 return;
@@ -197,6 +197,9 @@ namespace Product_360_Spin
             // the dashed black pen on top.
             e.Graphics.DrawRectangle(whitePen1, cropBox);
             e.Graphics.DrawRectangle(pen1, cropBox);
+            pen1.Dispose();
+            whitePen1.Dispose();
+            whitePen2.Dispose();
         }
         
         /// <summary>

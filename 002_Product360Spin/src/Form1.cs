@@ -523,7 +523,7 @@ namespace Product_360_Spin
             }
             // The new speed is sent to the turntable at once. This does nothing when no turntable
             // was found.
-            turntable?.SetLoadSpeed(UserSettings.IsRotateTableNormally);
+            turntable?.SetLoadSpeed(!UserSettings.IsRotateTableNormally);
         }
 
         private void EnableRotateSlowButton()
@@ -813,6 +813,8 @@ namespace Product_360_Spin
             LVBw = ProductImage.Width;
             LVBh = ProductImage.Height;
 
+            // Each frame replaces the last, so the previous bitmaps are released first.
+            Evf_Bmp?.Dispose();
             Evf_Bmp = new Bitmap(img);
             using (var gLV = ProductImage.CreateGraphics())
             {
@@ -838,6 +840,7 @@ namespace Product_360_Spin
 
                 // Pick up the captured image for manipulation
                 //
+                ProductImage.Image?.Dispose();
                 ProductImage.Image = new Bitmap(Evf_Bmp);
                 // This is recalculated for each frame because both the image size and the box size
                 // can change between frames.
@@ -1022,9 +1025,8 @@ namespace Product_360_Spin
                     // longer matches the histograms.
                     lvThumbnails.Items.Clear();
                 }
-
-                d.Dispose();
             }
+            d.Dispose();
         }
         #endregion
     }

@@ -96,6 +96,20 @@ namespace Product360Spin.Tests
         }
 
         [Fact]
+        public void TranslateMouseXY_ImageCornerInCentredAndZoomedBoxes()
+        {
+            using (var box = new System.Windows.Forms.PictureBox { Size = new Size(200, 100), Image = new Bitmap(100, 50) })
+            {
+                // Centred, the 100x50 image starts at (50,25).
+                Assert.Equal(new Point(0, 0), TranslateMouseXY.getCentreImageXY(box, new Point(50, 25)));
+
+                // Zoomed, a 100x100 image is drawn 100x100 at (50,0).
+                box.Image = new Bitmap(100, 100);
+                Assert.Equal(new Point(50, 0), TranslateMouseXY.getZoomControlXY(box, new Point(0, 0)));
+            }
+        }
+
+        [Fact]
         public void CropImage_ScalesTheDisplayedBox_AndResizeStretches()
         {
             // A 400x200 source shown 100x50: each displayed pixel is 4 source pixels.

@@ -18,6 +18,7 @@ using Product_360_Spin;
 using Product_360_Spin.Classes;
 using Product_360_Spin.Forms;
 using Product_360_Spin.Properties;
+using Product_360_Spin_Turntable;
 using Xunit;
 
 namespace Product360Spin.Tests
@@ -58,6 +59,47 @@ namespace Product360Spin.Tests
                     Assert.Equal(4, Directory.GetFiles(Path.Combine(dir, "Spin", "Modified")).Length);
                 });
             }
+        }
+
+        [Fact]
+        public void RotateNormally_OnATableWithSlowSpeed_KeepsNormalSpeed()
+        {
+            OnNewProduct(form =>
+            {
+                // As on a table whose signed settings give a slow speed.
+                var turntable = (Turntable)typeof(Form1).GetField("turntable", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                turntable.IsUseSlowSpeedAvailable = true;
+                Answer("New Product", dialog =>
+                {
+                    dialog.Controls.Find("txtProductName", true)[0].Text = "Mug";
+                    Find<Button>(dialog, "btnOK").PerformClick();
+                });
+                MenuItem(form, "fileToolStripMenuItem", "MenuItemNew").PerformClick();
+                var speed = Find<CheckBox>(form, "chkRotateTableSpeed");
+                Assert.Equal("Rotate Normally", speed.Text);
+
+                ((ToolStripMenuItem)MenuItem(form, "toolsToolStripMenuItem", "MenuItemSystemTools")).DropDownItems["MenuItemResetTurntable"].PerformClick();
+                Assert.Equal(2000, FTDI.Speed);
+
+                speed.Checked = false;
+                speed.Checked = true;
+                Assert.Equal(2000, FTDI.Speed);
+            });
+        }
+
+        [Fact]
+        public void TestShot_GoneFromTemp_RedisplayKeepsRunning()
+        {
+            OnNewProduct(form =>
+            {
+                Find<Button>(form, "OperationBtn1").PerformClick();
+                foreach (string shot in Directory.GetFiles(Path.Combine(dir, "Spin", "Temp")))
+                {
+                    File.Delete(shot);
+                }
+
+                Find<Control>(form, "sliderHistogramLevels").ContextMenuStrip.Items["resetLevelsToolStripMenuItem"].PerformClick();
+            });
         }
 
         [Fact]
@@ -266,6 +308,32 @@ namespace Product360Spin.Tests
                     // The dark half's grey 0 or 80, stretched by 0..160.
                     Assert.InRange(image.GetPixel(15, 10).R, 128 * i - 12, 128 * i + 12);
                 }
+            }
+        }
+
+        [Fact]
+        public void PostProcessDialogs_CloseWithNothingToDo_AndReportAFailedSaveAsCancel()
+        {
+            var empty = new PostProcess360Mode { SourcePath = dir, DestinationPath = dir, ImageFiles = new List<string>() };
+            RunOnStaThread(() =>
+            {
+                Assert.NotEqual(DialogResult.OK, empty.ShowDialog());
+                empty.Dispose();
+            });
+
+            // The destination folder is missing, so each save fails.
+            SaveShot(Path.Combine(dir, "IMG_1.jpg"));
+            string missing = Path.Combine(dir, "Missing");
+            foreach (PostProcessBase f in new PostProcessBase[] { new PostProcess360Mode(), new PostProcessBatchMode { FileExtension = "jpg" } })
+            {
+                f.SourcePath = dir;
+                f.DestinationPath = missing;
+                f.ImageFiles = new List<string> { "IMG_1.jpg" };
+                RunOnStaThread(() =>
+                {
+                    Assert.Equal(DialogResult.Cancel, f.ShowDialog());
+                    f.Dispose();
+                });
             }
         }
 

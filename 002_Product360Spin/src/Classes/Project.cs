@@ -103,8 +103,8 @@ namespace Product_360_Spin.Classes
             ProductPath = newProductPath;
         }
         /// <summary>
-        /// The product folder is created first so the subfolders have a parent. A failure is only
-        /// logged, so later folders may be missing without the caller knowing.
+        /// The product folder is created first so the subfolders have a parent. A failure is
+        /// logged and rethrown to the caller.
         /// </summary>
         public void CreateDirectories()
         {
@@ -120,6 +120,7 @@ namespace Product_360_Spin.Classes
             catch (Exception ex)
             {
                 Logger.Error("Create Directories", ex);
+                throw;
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -55,14 +56,14 @@ namespace Product_360_Spin.Classes
         }
 
         /// <summary>
-        /// The second argument to WebClient.DownloadFile is the target file path. Any failure is
-        /// logged and reported as false.
+        /// Saves the archive as j360.zip in the given folder. Any failure is logged and reported
+        /// as false.
         /// </summary>
         public static bool DownloadJ360(String OutputDirectory)
         {
             try {
                 using (WebClient Client = new WebClient()) {
-                    Client.DownloadFile("https://www.stableflow.com/uploaded_files/downloads/j360.zip", OutputDirectory);
+                    Client.DownloadFile("https://www.stableflow.com/uploaded_files/downloads/j360.zip", Path.Combine(OutputDirectory, "j360.zip"));
                 }
                 return true;
             }

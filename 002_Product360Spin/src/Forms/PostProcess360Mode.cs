@@ -111,7 +111,8 @@ namespace Product_360_Spin.Forms
                         IsUseModified = true;
                     }
 
-                    // A failed save is only logged, so the run still completes as OK.
+                    // A failed save is logged and rethrown, so the run ends as an error (Cancel),
+                    // not OK.
                     try
                     {
                         // write the image to the appropriate path
@@ -120,6 +121,7 @@ namespace Product_360_Spin.Forms
                     catch (Exception ee)
                     {
                         Logger.Error("Saving Post Processed image failed", ee);
+                        throw;
                     }
                     finally
                     {

@@ -54,18 +54,28 @@ namespace Product_360_Spin.Forms
 
         /// <summary>
         /// Returns at once with whatever results already holds, because the worker runs
-        /// asynchronously. An empty file list or a blank path returns without starting any work.
+        /// asynchronously. An empty file list or a blank path starts no work and closes the form,
+        /// as completion would.
         /// </summary>
         public virtual DialogResult RunProcess()
         {
             if (ImageFiles == null || ImageFiles.Count == 0)
+            {
+                Close();
                 return this.results;
-                
+            }
+
             if (string.IsNullOrWhiteSpace(SourcePath))
+            {
+                Close();
                 return this.results;
+            }
 
             if (string.IsNullOrWhiteSpace(DestinationPath))
+            {
+                Close();
                 return this.results;
+            }
 
             ProcessProgressBar.Minimum = 0;
             // One step per image fills the bar exactly.

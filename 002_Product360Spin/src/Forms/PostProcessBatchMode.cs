@@ -113,9 +113,10 @@ namespace Product_360_Spin.Forms
                     }
                     catch (Exception ee)
                     {
-                        // A failed save is only logged; the remaining images continue and the run
-                        // still ends as OK.
+                        // A failed save is logged and rethrown, so the run ends as an error
+                        // (Cancel), not OK.
                         Logger.Error("Saving Post Processed image failed", ee);
+                        throw;
                     }
                     finally
                     {

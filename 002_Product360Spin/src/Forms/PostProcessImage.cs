@@ -91,7 +91,7 @@ namespace Product_360_Spin.Forms
             }
             catch (Exception ee)
             {
-                // As in PostProcess360Mode, a failure is only logged.
+                // A failure is only logged; the caller takes no result.
                 Logger.Error("Post processing the single image failed", ee);
             }
             finally

@@ -29,9 +29,10 @@ namespace Product_360_Spin.Helpers
             int x = mouse.X;
             int y = mouse.Y;
 
-            // Integer division, so an odd size difference drops the half pixel.
-            int padX = (image_width - width) / 2;
-            int padY = (image_height - height) / 2;
+            // The image is centred, so it starts half the size difference in from the box's edge
+            // (negative when the image is larger). Integer division drops the half pixel.
+            int padX = (width - image_width) / 2;
+            int padY = (height - image_height) / 2;
 
             return new Point(x - padX, y - padY);
         }
@@ -182,7 +183,7 @@ namespace Product_360_Spin.Helpers
                     float padY = (height - image_height / ratio) / 2;
 
                     x = (float)Math.Round(x / ratio, 0);
-                    y = (float)Math.Round((y - padY)  / ratio, 0);
+                    y = (float)Math.Round(y / ratio + padY, 0);
                 }
                 else
                 {
@@ -190,7 +191,7 @@ namespace Product_360_Spin.Helpers
                     float ratio = image_height / height;
                     float padX = (width - image_width / ratio) / 2;
 
-                    x = (float)Math.Round((x - padX) / ratio, 0);
+                    x = (float)Math.Round(x / ratio + padX, 0);
                     y = (float)Math.Round(y / ratio, 0);
                 }
             }
