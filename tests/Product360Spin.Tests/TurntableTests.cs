@@ -3,6 +3,7 @@ using Product_360_Spin_Turntable;
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Product360Spin.Tests
@@ -99,6 +100,17 @@ namespace Product360Spin.Tests
 
             tt.StopTableRotation();
             Assert.Equal(0, tt.GetCurrentSpeed());
+        }
+
+        [Fact]
+        public void WaitForSpinUp_TableNotTurning_ThrowsAfterTimeout()
+        {
+            tt.StopTableRotation();
+            tt.TurntableTimeout = 500;
+
+            Task wait = Task.Run(() => tt.WaitForSpinUp());
+
+            Assert.Throws<AggregateException>(() => wait.Wait(10000));
         }
 
         [Fact]

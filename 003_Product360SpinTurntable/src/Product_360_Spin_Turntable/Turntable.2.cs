@@ -357,6 +357,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("Purge() error: {0}", ftStatus));
                 }
                 ftdiDevice.Close();
@@ -414,6 +415,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("Purge() error: {0}", ftStatus));
                 }
                 ftdiDevice.Close();
@@ -499,6 +501,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("Purge() error: {0}", ftStatus));
                 }
                 ftdiDevice.Close();
@@ -561,6 +564,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("Purge() error: {0}", ftStatus));
                 }
                 ftdiDevice.Close();
@@ -575,15 +579,21 @@ namespace Product_360_Spin_Turntable
 
         /// <summary>
         /// Code will not return from this function until the stepper is moving at target speed.
+        /// Throws if it is not moving at target speed within TurntableTimeout.
         /// </summary>
         public void WaitForSpinUp()
         {
             int currentSpeed = 0;
             Int32.TryParse(GetTargetSpeed(), out int targetSpeed);
+            DateTime timeout = DateTime.Now.AddMilliseconds(this.TurntableTimeout);
             do
             {
                 currentSpeed = GetCurrentSpeed();
-            } while (currentSpeed < targetSpeed);
+            } while (currentSpeed < targetSpeed && DateTime.Now < timeout);
+            if (currentSpeed < targetSpeed)
+            {
+                throw new Exception(string.Format("WaitForSpinUp(): speed {0} not at target speed {1} after timeout", currentSpeed, targetSpeed));
+            }
         }
 
         public void StopTableRotation()
@@ -634,6 +644,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("Purge() error: {0}", ftStatus));
                 }
 
@@ -744,6 +755,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("Purge() error: {0}", ftStatus));
                 }
                 ftdiDevice.Close();
@@ -998,7 +1010,7 @@ namespace Product_360_Spin_Turntable
                         throw new Exception(string.Format("GetRxBytesAvailable() error: {0}", ftStatus));
                     }
 
-                    ftdiDevice.Read(out buffer, bufferSize, ref bytesRead);
+                    ftStatus = ftdiDevice.Read(out buffer, bufferSize, ref bytesRead);
                     if (ftStatus != FT_STATUS.FT_OK)
                     {
                         throw new Exception(string.Format("Read() error: {0}", ftStatus));
@@ -1021,6 +1033,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("Purge() error: {0}", ftStatus));
                 }
                 ftdiDevice.Close();
@@ -1116,6 +1129,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("Purge() error: {0}", ftStatus));
                 }
                 ftdiDevice.Close();
@@ -1203,6 +1217,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("Purge() error: {0}", ftStatus));
                 }
                 ftdiDevice.Close();
@@ -1283,6 +1298,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("Purge() error: {0}", ftStatus));
                 }
                 ftdiDevice.Close();
@@ -1514,6 +1530,7 @@ namespace Product_360_Spin_Turntable
                 retVal = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (retVal != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("Purge() error: {0}", retVal));
                 }
                 ftdiDevice.Close();
@@ -1635,6 +1652,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("Purge() error: {0}", ftStatus));
                 }
                 ftdiDevice.Close();
@@ -1718,6 +1736,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("Purge() error: {0}", ftStatus));
                 }
                 ftdiDevice.Close();
@@ -1803,6 +1822,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("Purge() error: {0}", ftStatus));
                 }
                 ftdiDevice.Close();
@@ -1889,6 +1909,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("Purge() error: {0}", ftStatus));
                 }
                 ftdiDevice.Close();
@@ -1993,6 +2014,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("Purge() error: {0}", ftStatus));
                 }
                 ftdiDevice.Close();
@@ -2076,6 +2098,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("Purge() error: {0}", ftStatus));
                 }
                 ftdiDevice.Close();
@@ -2312,7 +2335,7 @@ namespace Product_360_Spin_Turntable
                     }
 
                     // Set acceleration
-                    ftStatus = WriteCommand(ftdiDevice, AccelerationCommand);
+                    ftStatus = WriteCommand(ftdiDevice, GetAccelerationCommnad());
                     if (ftStatus != FT_STATUS.FT_OK)
                     {
                         throw new Exception(string.Format("Acceleration: {0}", ftStatus));
@@ -2326,7 +2349,7 @@ namespace Product_360_Spin_Turntable
                     }
 
                     // Set motor speed
-                    ftStatus = WriteCommand(ftdiDevice, MotorSpeedCommand);
+                    ftStatus = WriteCommand(ftdiDevice, GetMotorSpeedCommand());
                     if (ftStatus != FT_STATUS.FT_OK)
                     {
                         throw new Exception(string.Format("MotorSpeed: {0}", ftStatus));
@@ -2379,6 +2402,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("Purge() error: {0}", ftStatus));
                 }
                 ftStatus = ftdiDevice.Close();
@@ -2451,6 +2475,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("Purge() error: {0}", ftStatus));
                 }
                 ftdiDevice.Close();
@@ -2521,6 +2546,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.Purge(FTDI.FT_PURGE.FT_PURGE_RX);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
+                    ftdiDevice.Close();
                     throw new Exception(string.Format("SendCommand().Purge() error: {0}", ftStatus));
                 }
                 ftdiDevice.Close();

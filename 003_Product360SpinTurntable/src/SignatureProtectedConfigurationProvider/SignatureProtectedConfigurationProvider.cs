@@ -50,7 +50,7 @@ namespace SignatureProtectedConfigurationProvider
 			//Check for key length
 			if(!(Utils.IsValidKeyLength(key)))
 				throw new SecurityException("Public key is invalid.");
-			RSACryptoServiceProvider RSAAlg = new RSACryptoServiceProvider();
+			using RSACryptoServiceProvider RSAAlg = new RSACryptoServiceProvider();
 			RSAParameters RSAKeyInfo = Utils.FillRSAParameters(key);	
 			//Import the public key
 			RSAAlg.ImportParameters(RSAKeyInfo);
