@@ -22,10 +22,10 @@ namespace Product_360_Spin
             if (p.GetImageFileCount() == 0) return;
 
             string picture = Path.Combine(p.ProductOriginalsPath, ImageName);
-            // The new thumbnail's index is count - 1, so the image file must already be counted by
-            // the project before this is called. Example: with 5 files the new item uses
-            // ImageIndex 4, the fifth image in the list.
-            int numThumbs = p.GetImageFileCount() - 1;
+            // The new thumbnail's index is the number of thumbnails already in the list, so a
+            // picture that failed to load earlier does not shift later items. Example: with 4
+            // thumbnails the new item uses ImageIndex 4, the fifth image in the list.
+            int numThumbs = p.Thumbnails == null ? 0 : p.Thumbnails.Images.Count;
 
             if (p.Thumbnails == null) p.Thumbnails = new ImageList();
             p.Thumbnails.ImageSize = new Size(120, 80);
@@ -61,9 +61,8 @@ namespace Product_360_Spin
                         p.Histograms.Add(hist);
 
                         ListViewItem item = new ListViewItem(ImageName);
-                        // ImageIndex comes from the file count, not from Thumbnails.Images.Count.
-                        // If the image fails to load and the catch runs, no image is added, and
-                        // later items may point at the wrong image.
+                        // ImageIndex is the thumbnail just added. If an image fails to load and
+                        // the catch runs, no image and no item are added.
                         item.ImageIndex = numThumbs;
                         lvThumbnails.Items.Add(item);
                     }

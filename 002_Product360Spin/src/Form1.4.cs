@@ -452,6 +452,8 @@ namespace Product_360_Spin
                 }
                 else
                 {
+                    // The product being replaced is closed first, so its images are released.
+                    CloseExistingProject();
                     project = new Project();
                     project.CreateImageFileList();
                     project.UseModified = false;
@@ -550,6 +552,8 @@ namespace Product_360_Spin
             catch (Exception ex)
             {
                 Logger.Error(ex);
+                MessageBoxEx.Show(this, "Problem deleting images\n" + ex.Message,
+                    "Remove All Images Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             EnableOperationButtons();
         }
@@ -736,8 +740,7 @@ namespace Product_360_Spin
             {
                 string logfilename = Logger.GetLogFile();
                 // Logging is stopped so the log file can be uploaded without log4net writing to
-                // it. It restarts after a successful send. If the upload throws, logging is not
-                // set up again before the catch calls Logger.Error.
+                // it. It restarts after the send, whether or not the upload throws.
                 Logger.StopLogging();
                 ClientFTP.Upload(logfilename);
                 Logger.Setup();
@@ -747,6 +750,7 @@ namespace Product_360_Spin
             }
             catch (Exception ex)
             {
+                Logger.Setup();
                 Logger.Error("Send log file failed:", ex);
                 MessageBoxEx.Show(this, "Log file transfer failed",
                     "Transfer Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -713,8 +713,8 @@ namespace Product_360_Spin
 
         /// <summary>
         /// Resizes an existing crop box to the current aspect ratio while keeping its top-left
-        /// corner and width. If the height would exceed the image area, the height is taken as the
-        /// image height and the width derived from it.
+        /// corner and width. If the box would reach past the bottom of the image area, the height is
+        /// taken as the room below the box's top and the width derived from it.
         /// </summary>
         private void UpdateCropBox()
         {
@@ -742,9 +742,9 @@ namespace Product_360_Spin
             // Example: a 600 wide box at ratio 1.5 becomes 600 x 400.
             int height = (int)Math.Round(width / aspectratio, 0);
 
-            if (height > UserSettings.RelativeImageArea.Height)
+            if (UserSettings.CropBox.Y + height > UserSettings.RelativeImageArea.Height)
             {
-                height = UserSettings.RelativeImageArea.Height;
+                height = UserSettings.RelativeImageArea.Height - UserSettings.CropBox.Y;
                 width = (int)Math.Round(height * aspectratio, 0);
             }
 

@@ -61,6 +61,11 @@ namespace Product_360_Spin.Forms
 
                     string sourceFileName = Path.Combine(SourcePath, ImageFiles[i]);
                     string destinationFileName = Path.Combine(DestinationPath, destinationFile);
+                    // The data is written in the format the file's extension names, so a .png file
+                    // holds PNG data; .jpg and any other extension get JPEG.
+                    string extension = Path.GetExtension(destinationFileName).ToLowerInvariant();
+                    ImageFormat format = extension == ".png" ? ImageFormat.Png : extension == ".bmp" ? ImageFormat.Bmp :
+                        extension == ".gif" ? ImageFormat.Gif : extension.StartsWith(".tif") ? ImageFormat.Tiff : ImageFormat.Jpeg;
 
                     Logger.Info(string.Format("Image {0}: Source file: {1}, Destination file: {2}", i, ImageFiles[i], destinationFile));
 
@@ -115,7 +120,7 @@ namespace Product_360_Spin.Forms
                     try
                     {
                         // write the image to the appropriate path
-                        image.Save(@destinationFileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+                        image.Save(@destinationFileName, format);
                     }
                     catch (Exception ee)
                     {

@@ -51,9 +51,8 @@ namespace Product_360_Spin.Helpers
             roller.MaximumFileSize = "1GB";
             roller.RollingStyle = RollingFileAppender.RollingMode.Size;
             roller.StaticLogFileName = true;
-            roller.ActivateOptions();
-
             roller.LockingModel = new FileAppender.MinimalLock();
+            roller.ActivateOptions();
             
             hierarchy.Root.AddAppender(roller);
 
