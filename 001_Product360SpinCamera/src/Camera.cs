@@ -44,7 +44,7 @@ namespace Product_360_Spin_Camera
         /// </summary>
         public const double TakePictureTimeout = 60000; //60 seconds
 
-        protected IntPtr CameraDevice = (IntPtr)0;
+        protected IntPtr CameraDevice = IntPtr.Zero;
         public bool IsUseCameraFilename = true;
         public string ImageSavePath = "";
         public string ImageFilename = "";
@@ -93,7 +93,7 @@ namespace Product_360_Spin_Camera
 
         public string CameraErrorMessage = "";
 
-        public System.Drawing.Image CameraImage { get; set; }
+        public Image CameraImage { get; set; }
 
         public virtual void OnCameraOffline(CameraEventsArgs e)
         {
@@ -179,7 +179,7 @@ namespace Product_360_Spin_Camera
         /// </summary>
         protected void ReadResponse_Elapsed()
         {
-            CA_Logger.Error($"Camera Timed-out");
+            CA_Logger.Error("Camera Timed-out");
             IsWaitingForPicture = false;
         }
 
@@ -257,7 +257,7 @@ namespace Product_360_Spin_Camera
             CA_Logger.Setup();
             // Logs only Major.Minor from AssemblyInformation, for example "1.2", not the four-part
             // GetVersionNumber text.
-            CA_Logger.Info($"Camera version: " + AssemblyInformation.Major + "." + AssemblyInformation.Minor);
+            CA_Logger.Info("Camera version: " + AssemblyInformation.Major + "." + AssemblyInformation.Minor);
         }
     }
 
