@@ -35,9 +35,9 @@ namespace Product_360_Spin
             }
             // CropBox is kept relative to the image area and is shifted by RelativeImageArea into
             // control coordinates, e.g. image area X 40 plus crop X 10 draws at X 50.
-            int tmpX = UserSettings.RelativeImageArea.X + UserSettings.CropBox.X;
-            int tmpY = UserSettings.RelativeImageArea.Y + UserSettings.CropBox.Y;
-            Rectangle cropBox = new Rectangle(new Point(tmpX, tmpY), UserSettings.CropBox.Size);
+            int controlX = UserSettings.RelativeImageArea.X + UserSettings.CropBox.X;
+            int controlY = UserSettings.RelativeImageArea.Y + UserSettings.CropBox.Y;
+            Rectangle cropBox = new Rectangle(new Point(controlX, controlY), UserSettings.CropBox.Size);
             // The size is checked, not the rectangle: Rectangle.IsEmpty needs X and Y zero too, and
             // the box is shifted by the image's offset.
             if (cropBox.Size.IsEmpty)
@@ -46,18 +46,16 @@ namespace Product_360_Spin
                 return;
             }
 
-            Pen pen1;
-            pen1 = new Pen(Color.Black);
-            pen1.DashStyle = DashStyle.Dash;
+            Pen dashPen;
+            dashPen = new Pen(Color.Black);
+            dashPen.DashStyle = DashStyle.Dash;
 
             // The 11px translucent white border (alpha 128) sits under the dashed black one, so
             // the box outline stays visible on both dark and light images.
-            var width = (float)11;
-            Pen whitePen1 = new Pen(Color.FromArgb(128, 255, 255, 255), width);
-            whitePen1.Alignment = PenAlignment.Center;
-            var width2 = (float)5;
-            Pen whitePen2 = new Pen(Color.FromArgb(128, 255, 255, 255), width2);
-            whitePen2.Alignment = PenAlignment.Center;
+            Pen whiteBorderPen = new Pen(Color.FromArgb(128, 255, 255, 255), 11F);
+            whiteBorderPen.Alignment = PenAlignment.Center;
+            Pen whiteGuidePen = new Pen(Color.FromArgb(128, 255, 255, 255), 5F);
+            whiteGuidePen.Alignment = PenAlignment.Center;
 
             int x;
             int y;
@@ -74,8 +72,8 @@ namespace Product_360_Spin
                     // With PenAlignment.Center the 11px border pen covers about 5.5px either side
                     // of the edge, so the white guide underlay starts 6px in and stops 5px short,
                     // ending inside that band.
-                    e.Graphics.DrawLine(whitePen2, new Point(x, y + 6), new Point(x2, y2 - 5));
-                    e.Graphics.DrawLine(pen1, new Point(x, y), new Point(x2, y2));
+                    e.Graphics.DrawLine(whiteGuidePen, new Point(x, y + 6), new Point(x2, y2 - 5));
+                    e.Graphics.DrawLine(dashPen, new Point(x, y), new Point(x2, y2));
                     break;
                 case CropBoxGridPattern.Horizontal:
                     //Draw Horizontal
@@ -83,8 +81,8 @@ namespace Product_360_Spin
                     y = cropBox.Y + cropBox.Height / 2;
                     x2 = cropBox.X + cropBox.Width;
                     y2 = cropBox.Y + cropBox.Height / 2;
-                    e.Graphics.DrawLine(whitePen2, new Point(x + 5, y), new Point(x2 - 5, y2));
-                    e.Graphics.DrawLine(pen1, new Point(x, y), new Point(x2, y2));
+                    e.Graphics.DrawLine(whiteGuidePen, new Point(x + 5, y), new Point(x2 - 5, y2));
+                    e.Graphics.DrawLine(dashPen, new Point(x, y), new Point(x2, y2));
                     break;
                 case CropBoxGridPattern.Crosshairs:
                     //Draw Virical
@@ -92,16 +90,16 @@ namespace Product_360_Spin
                     y = cropBox.Y;
                     x2 = cropBox.X + cropBox.Width / 2;
                     y2 = cropBox.Y + cropBox.Height;
-                    e.Graphics.DrawLine(whitePen2, new Point(x, y + 6), new Point(x2, y2 - 5));
-                    e.Graphics.DrawLine(pen1, new Point(x, y), new Point(x2, y2));
+                    e.Graphics.DrawLine(whiteGuidePen, new Point(x, y + 6), new Point(x2, y2 - 5));
+                    e.Graphics.DrawLine(dashPen, new Point(x, y), new Point(x2, y2));
 
                     //Draw horizontal
                     x = cropBox.X;
                     y = cropBox.Y + cropBox.Height / 2;
                     x2 = cropBox.X + cropBox.Width;
                     y2 = cropBox.Y + cropBox.Height / 2;
-                    e.Graphics.DrawLine(whitePen2, new Point(x + 5, y), new Point(x2 - 5, y2));
-                    e.Graphics.DrawLine(pen1, new Point(x, y), new Point(x2, y2));
+                    e.Graphics.DrawLine(whiteGuidePen, new Point(x + 5, y), new Point(x2 - 5, y2));
+                    e.Graphics.DrawLine(dashPen, new Point(x, y), new Point(x2, y2));
                     break;
                 case CropBoxGridPattern.RuleOfThirds:
                     //Draw Vericals
@@ -109,8 +107,8 @@ namespace Product_360_Spin
                     y = cropBox.Y;
                     x2 = cropBox.X + cropBox.Width / 3;
                     y2 = cropBox.Y + cropBox.Height;
-                    e.Graphics.DrawLine(whitePen2, new Point(x, y + 6), new Point(x2, y2 - 5));
-                    e.Graphics.DrawLine(pen1, new Point(x, y), new Point(x2, y2));
+                    e.Graphics.DrawLine(whiteGuidePen, new Point(x, y + 6), new Point(x2, y2 - 5));
+                    e.Graphics.DrawLine(dashPen, new Point(x, y), new Point(x2, y2));
 
                     // Multiplying before dividing keeps the two-thirds line exact, e.g. width 101
                     // gives 202 / 3 = 67, where 101 / 3 * 2 would give 66.
@@ -118,23 +116,23 @@ namespace Product_360_Spin
                     y = cropBox.Y;
                     x2 = cropBox.X + (cropBox.Width * 2 / 3);
                     y2 = cropBox.Y + cropBox.Height;
-                    e.Graphics.DrawLine(whitePen2, new Point(x, y + 6), new Point(x2, y2 - 5));
-                    e.Graphics.DrawLine(pen1, new Point(x, y), new Point(x2, y2));
+                    e.Graphics.DrawLine(whiteGuidePen, new Point(x, y + 6), new Point(x2, y2 - 5));
+                    e.Graphics.DrawLine(dashPen, new Point(x, y), new Point(x2, y2));
 
                     //Draw horizontal
                     x = cropBox.X;
                     y = cropBox.Y + cropBox.Height / 3;
                     x2 = cropBox.X + cropBox.Width;
                     y2 = cropBox.Y + cropBox.Height / 3;
-                    e.Graphics.DrawLine(whitePen2, new Point(x + 5, y), new Point(x2 - 5, y2));
-                    e.Graphics.DrawLine(pen1, new Point(x, y), new Point(x2, y2));
+                    e.Graphics.DrawLine(whiteGuidePen, new Point(x + 5, y), new Point(x2 - 5, y2));
+                    e.Graphics.DrawLine(dashPen, new Point(x, y), new Point(x2, y2));
 
                     x = cropBox.X;
                     y = cropBox.Y + (cropBox.Height * 2 / 3);
                     x2 = cropBox.X + cropBox.Width;
                     y2 = cropBox.Y + (cropBox.Height * 2 / 3);
-                    e.Graphics.DrawLine(whitePen2, new Point(x + 5, y), new Point(x2 - 5, y2));
-                    e.Graphics.DrawLine(pen1, new Point(x, y), new Point(x2, y2));
+                    e.Graphics.DrawLine(whiteGuidePen, new Point(x + 5, y), new Point(x2 - 5, y2));
+                    e.Graphics.DrawLine(dashPen, new Point(x, y), new Point(x2, y2));
 
                     break;
                 // All combines the centre crosshairs with the rule-of-thirds lines.
@@ -144,46 +142,46 @@ namespace Product_360_Spin
                     y = cropBox.Y;
                     x2 = cropBox.X + cropBox.Width / 2;
                     y2 = cropBox.Y + cropBox.Height;
-                    e.Graphics.DrawLine(whitePen2, new Point(x, y + 6), new Point(x2, y2 - 5));
-                    e.Graphics.DrawLine(pen1, new Point(x, y), new Point(x2, y2));
+                    e.Graphics.DrawLine(whiteGuidePen, new Point(x, y + 6), new Point(x2, y2 - 5));
+                    e.Graphics.DrawLine(dashPen, new Point(x, y), new Point(x2, y2));
 
                     //Draw horizontal
                     x = cropBox.X;
                     y = cropBox.Y + cropBox.Height / 2;
                     x2 = cropBox.X + cropBox.Width;
                     y2 = cropBox.Y + cropBox.Height / 2;
-                    e.Graphics.DrawLine(whitePen2, new Point(x + 5, y), new Point(x2 - 5, y2));
-                    e.Graphics.DrawLine(pen1, new Point(x, y), new Point(x2, y2));
+                    e.Graphics.DrawLine(whiteGuidePen, new Point(x + 5, y), new Point(x2 - 5, y2));
+                    e.Graphics.DrawLine(dashPen, new Point(x, y), new Point(x2, y2));
 
                     //Draw Vericals
                     x = cropBox.X + cropBox.Width / 3;
                     y = cropBox.Y;
                     x2 = cropBox.X + cropBox.Width / 3;
                     y2 = cropBox.Y + cropBox.Height;
-                    e.Graphics.DrawLine(whitePen2, new Point(x, y + 6), new Point(x2, y2 - 5));
-                    e.Graphics.DrawLine(pen1, new Point(x, y), new Point(x2, y2));
+                    e.Graphics.DrawLine(whiteGuidePen, new Point(x, y + 6), new Point(x2, y2 - 5));
+                    e.Graphics.DrawLine(dashPen, new Point(x, y), new Point(x2, y2));
 
                     x = cropBox.X + (cropBox.Width * 2 / 3);
                     y = cropBox.Y;
                     x2 = cropBox.X + (cropBox.Width * 2 / 3);
                     y2 = cropBox.Y + cropBox.Height;
-                    e.Graphics.DrawLine(whitePen2, new Point(x, y + 6), new Point(x2, y2 - 5));
-                    e.Graphics.DrawLine(pen1, new Point(x, y), new Point(x2, y2));
+                    e.Graphics.DrawLine(whiteGuidePen, new Point(x, y + 6), new Point(x2, y2 - 5));
+                    e.Graphics.DrawLine(dashPen, new Point(x, y), new Point(x2, y2));
 
                     //Draw horizontal
                     x = cropBox.X;
                     y = cropBox.Y + cropBox.Height / 3;
                     x2 = cropBox.X + cropBox.Width;
                     y2 = cropBox.Y + cropBox.Height / 3;
-                    e.Graphics.DrawLine(whitePen2, new Point(x + 5, y), new Point(x2 - 5, y2));
-                    e.Graphics.DrawLine(pen1, new Point(x, y), new Point(x2, y2));
+                    e.Graphics.DrawLine(whiteGuidePen, new Point(x + 5, y), new Point(x2 - 5, y2));
+                    e.Graphics.DrawLine(dashPen, new Point(x, y), new Point(x2, y2));
 
                     x = cropBox.X;
                     y = cropBox.Y + (cropBox.Height * 2 / 3);
                     x2 = cropBox.X + cropBox.Width;
                     y2 = cropBox.Y + (cropBox.Height * 2 / 3);
-                    e.Graphics.DrawLine(whitePen2, new Point(x + 5, y), new Point(x2 - 5, y2));
-                    e.Graphics.DrawLine(pen1, new Point(x, y), new Point(x2, y2));
+                    e.Graphics.DrawLine(whiteGuidePen, new Point(x + 5, y), new Point(x2 - 5, y2));
+                    e.Graphics.DrawLine(dashPen, new Point(x, y), new Point(x2, y2));
 
                     break;
                 // With no grid pattern only the border below is drawn.
@@ -195,11 +193,11 @@ namespace Product_360_Spin
 
             // The border is drawn after the guides so it covers their ends, white first and then
             // the dashed black pen on top.
-            e.Graphics.DrawRectangle(whitePen1, cropBox);
-            e.Graphics.DrawRectangle(pen1, cropBox);
-            pen1.Dispose();
-            whitePen1.Dispose();
-            whitePen2.Dispose();
+            e.Graphics.DrawRectangle(whiteBorderPen, cropBox);
+            e.Graphics.DrawRectangle(dashPen, cropBox);
+            dashPen.Dispose();
+            whiteBorderPen.Dispose();
+            whiteGuidePen.Dispose();
         }
         
         /// <summary>

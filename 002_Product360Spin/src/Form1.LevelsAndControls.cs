@@ -607,9 +607,9 @@ namespace Product_360_Spin
 
         private void EnableMenuItems()
         {
-            // Import is left unchanged rather than disabled in mode 1, so it keeps whatever state
+            // Import is left unchanged rather than disabled in SingleShot mode, so it keeps whatever state
             // it had before.
-            if (UserSettings.ModeOfOperation != 1)
+            if (UserSettings.ModeOfOperation != (int)ModeOfOperation.SingleShot)
             {
                 MenuItemImport.Enabled = true;
             }
@@ -617,7 +617,7 @@ namespace Product_360_Spin
             clearCropLinesToolStripMenuItem.Enabled = true;
             clearFinalSizeToolStripMenuItem.Enabled = true;
             factoryResetToolStripMenuItem.Enabled = true;
-            if (UserSettings.ModeOfOperation == 0)
+            if (UserSettings.ModeOfOperation == (int)ModeOfOperation.AnimationRunMode)
             {
                 generateScriptsToolStripMenuItem.Enabled = true;
             }
@@ -743,9 +743,8 @@ namespace Product_360_Spin
         {
             GraphicsProcessing.CropRatio selectedEnum = (GraphicsProcessing.CropRatio)toolStripAspectRatioUserSelect.SelectedIndex;
             AspectRatioAction action = null;
-            var found = AspectRatioActions.TryGetValue(selectedEnum, out action);
             // An index with no mapped action, including -1 when nothing is selected, is ignored.
-            if (found)
+            if (AspectRatioActions.TryGetValue(selectedEnum, out action))
             {
                 action();
             }

@@ -105,11 +105,9 @@ namespace Product_360_Spin
             // Levels are applied to a fresh copy read from disk on every call, so repeated
             // redisplays never stack the adjustment.
             Logger.Info("DisplayImage(): Apply levels to display Image");
-            int levels_min = UserSettings.LevelsMin;
-            int levels_max = UserSettings.LevelsMax;
 
             // Apply the graphics processing 
-            display_image = GraphicsProcessing.setLinearColourLevels((Bitmap)display_image, levels_min, levels_max);
+            display_image = GraphicsProcessing.setLinearColourLevels((Bitmap)display_image, UserSettings.LevelsMin, UserSettings.LevelsMax);
 
             // Auto-sharpen if selected
             if (UserSettings.IsAutoSharpenImage)
@@ -274,9 +272,8 @@ namespace Product_360_Spin
         {
             NewProduct theNewProduct = new NewProduct();
             theNewProduct.StartPosition = FormStartPosition.CenterParent;
-            DialogResult result = theNewProduct.ShowDialog();
 
-            if (result != DialogResult.OK)
+            if (theNewProduct.ShowDialog() != DialogResult.OK)
             {
                 theNewProduct.Dispose();
                 return;
@@ -433,17 +430,17 @@ namespace Product_360_Spin
         /// <remarks>Used to view a 360 set of images</remarks>
         private void OpenExistingProject()
         {
-            // config and obj are read but not used further in this method.
+            // config and appSettingsSection are read but not used further in this method.
             Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            object obj = config.GetSection("appSettings");
+            object appSettingsSection = config.GetSection("appSettings");
             string product_path = IOHelpers.BrowseForFolder(Handle, UserSettings.ProjectPath);
 
             if (!String.IsNullOrWhiteSpace(product_path))
             {
                 // Display images of type 'original'
-                string[] path = IOHelpers.GetImagefiles(Path.Combine(product_path, Project.Original));
+                string[] originalFiles = IOHelpers.GetImagefiles(Path.Combine(product_path, Project.Original));
 
-                if (path.Count() < 1)
+                if (originalFiles.Count() < 1)
                 {
                     MessageBoxEx.Show(this, "Error: No files to load", 
                         "Open Product Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -458,7 +455,7 @@ namespace Product_360_Spin
                     project.UseModified = false;
 
                     //...collect the list of images
-                    foreach (string filepath in path)
+                    foreach (string filepath in originalFiles)
                     {
                         string filename = Path.GetFileName(filepath);
                         project.AddImageFile(filename);

@@ -175,7 +175,7 @@ namespace Product_360_Spin
 
 			if (turntable?.IsTurntableOnline != true)
 			{
-				Logger.Error($"RunSequenceAutoMode: Turntable not ready");
+				Logger.Error("RunSequenceAutoMode: Turntable not ready");
 				MessageBoxEx.Show(this, "Turntable not ready\nRun sequence aborted", "Turntable not ready", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
@@ -192,7 +192,7 @@ namespace Product_360_Spin
 				DisplayCameraSettings(camera?.isCameraReady ?? false);
 			}
 
-			string TempDirectory = project.ProductOriginalsPath;
+			string originalsDirectory = project.ProductOriginalsPath;
 			try
 			{
 				// The originals folder is cleared before a run. A false result, which means the
@@ -200,7 +200,7 @@ namespace Product_360_Spin
 				if (!ClearDirectories(project))
 				{
 					MessageBoxEx.Show(this, "Run sequence aborted", "Run sequence aborted", MessageBoxButtons.OK, MessageBoxIcon.Information);
-					Logger.Info($"RunSequenceAutoMode: Run sequence aborted");
+					Logger.Info("RunSequenceAutoMode: Run sequence aborted");
 					return;
 				}
 			}
@@ -219,7 +219,7 @@ namespace Product_360_Spin
 			turntable.DirectionOfRotation = UserSettings.IsRotateClockwise ? Product_360_Spin_Turntable.Turntable.Rotation.ClockWise : Product_360_Spin_Turntable.Turntable.Rotation.CounterClockwise;
 			turntable.IsUseSlowSpeed = !UserSettings.IsRotateTableNormally;
 
-			camera.ImagePath = TempDirectory;
+			camera.ImagePath = originalsDirectory;
 
 			try
 			{
@@ -227,7 +227,7 @@ namespace Product_360_Spin
 			}
 			catch (Exception e)
 			{
-				Logger.Error($"RunSequenceAutoMode(), TakeMultiShotPictures(): ", e);
+				Logger.Error("RunSequenceAutoMode(), TakeMultiShotPictures(): ", e);
 				throw;
 			}
 
@@ -350,8 +350,7 @@ namespace Product_360_Spin
 					using (System.Drawing.Image image = Image.FromFile(Files[0]))
 					{
 						AForge.Imaging.ImageStatisticsHSL hslCurrent = new AForge.Imaging.ImageStatisticsHSL((Bitmap)image);
-						int[] currentHistogram = hslCurrent.Luminance.Values;
-						project.TestHistogram = currentHistogram;
+						project.TestHistogram = hslCurrent.Luminance.Values;
 					}
 
 					DisplayImage();
@@ -402,7 +401,7 @@ namespace Product_360_Spin
 				camera.IsUseCameraFilename = !UserSettings.IsUseProductName;
 			}
 
-			Logger.Info($"Start taking pictures loop");
+			Logger.Info("Start taking pictures loop");
 
 			for (int imageNum = 0; imageNum < turntable.NumberOfShots; imageNum++)
 			{
@@ -457,7 +456,7 @@ namespace Product_360_Spin
 						turntable.RotateTable();
 						if(cbxRotationDelay.SelectedIndex > 0)
 						{
-							progressForm.Message($"Picture - Turntable Delay");
+							progressForm.Message("Picture - Turntable Delay");
 							DelayTurntableRotation(cbxRotationDelay.SelectedIndex);
 						}
 					}
@@ -483,7 +482,7 @@ namespace Product_360_Spin
 				try
 				{
 					//rotate an extra step to return to the start point (full 360 degree rotation).
-					Logger.Info($"360 rotation, return table to start");
+					Logger.Info("360 rotation, return table to start");
 					turntable.RotateTable();
 				}
 				catch (Exception e)
@@ -520,7 +519,7 @@ namespace Product_360_Spin
 
 		private void SingleShotSequence()
 		{
-			Logger.Info($"Start single shot sequence");
+			Logger.Info("Start single shot sequence");
 			if (!TakeATestShot())
 			{
 				Logger.Error("SingleShotSequence(): Failed to take picture");
@@ -534,7 +533,7 @@ namespace Product_360_Spin
 
 		private void TakeShotBatchMode()
 		{
-			Logger.Info($"Start batch shot sequence");
+			Logger.Info("Start batch shot sequence");
 			if (!TakeATestShot())
 			{
 				Logger.Error("TakeShotBatchMode(): Failed to take picture");
@@ -561,7 +560,7 @@ namespace Product_360_Spin
 
 		private void ReTakeShotBatchMode()
 		{
-			Logger.Info($"Start batch shot sequence");
+			Logger.Info("Start batch shot sequence");
 			if (!TakeATestShot())
 			{
 				Logger.Error("ReTakeShotBatchMode(): Failed to take picture");
@@ -582,7 +581,7 @@ namespace Product_360_Spin
 
 		private void PostProcess360AnimationMode()
 		{
-			Logger.Info($"Post Process Run Sequence");
+			Logger.Info("Post Process Run Sequence");
 
 			UserSettings.CropMultiplier = GetCropScalarMultiplier();
 			if (project.GetImageFileCount() < 1)
@@ -635,8 +634,7 @@ namespace Product_360_Spin
 				{
 					if (UserSettings.IsGenerateJ360)
 					{
-						string HTMLFile = Path.Combine(project.ProductScriptpath, OutputDirectories.j360.ToString(), project.ProductName + ".html");
-						Browser.StartInfo.FileName = HTMLFile;
+						Browser.StartInfo.FileName = Path.Combine(project.ProductScriptpath, OutputDirectories.j360.ToString(), project.ProductName + ".html");
 						Browser.StartInfo.UseShellExecute = true;
 						Browser.Start();
 					}
@@ -651,8 +649,7 @@ namespace Product_360_Spin
 				{
 					if (UserSettings.IsGenerateAnimatedGIFScript)
 					{
-						string HTMLFile = Path.Combine(project.ProductScriptpath, OutputDirectories.GIF.ToString(), project.ProductName + ".html");
-						Browser.StartInfo.FileName = HTMLFile;
+						Browser.StartInfo.FileName = Path.Combine(project.ProductScriptpath, OutputDirectories.GIF.ToString(), project.ProductName + ".html");
 						Browser.StartInfo.UseShellExecute = true;
 						Browser.Start();
 					}
@@ -667,7 +664,7 @@ namespace Product_360_Spin
 
 		private void PostProcessSingleShot()
 		{
-			Logger.Info($"Post Process Single Shot");
+			Logger.Info("Post Process Single Shot");
 
 			UserSettings.RelativeImageArea = ImageHelper.GetRelativeImageDimensionsXYZoomMode(ProductImage.Size, project?.GetImageSize() ?? new Size());
 			UserSettings.CropMultiplier = GetCropScalarMultiplier();
@@ -705,11 +702,11 @@ namespace Product_360_Spin
 
 		private void PostProcessBatchMode()
 		{
-			Logger.Info($"Post Process Images");
+			Logger.Info("Post Process Images");
 
 			if(project.GetImageFileCount() < 1)
 			{
-				Logger.Info($"PostProcessBatchMode(): No files to process");
+				Logger.Info("PostProcessBatchMode(): No files to process");
 				MessageBoxEx.Show(this, "No files to process", "No Files To Process", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}

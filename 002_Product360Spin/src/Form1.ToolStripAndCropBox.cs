@@ -729,9 +729,6 @@ namespace Product_360_Spin
                 return;
             }
 
-            var w = UserSettings.RelativeImageArea.Width;
-            var h = UserSettings.RelativeImageArea.Height;
-
             double aspectratio = GetAspectRatio();
 
             // With no ratio set, a free-sized box is left as drawn.

@@ -463,9 +463,9 @@ namespace Product_360_Spin
                 // The speed box ends up unchecked only when the table supports slow speed and the
                 // user has chosen not to rotate normally. Tables without slow speed are always set
                 // back to normal rotation.
-                var noSpeedAvailable = turntable.IsUseSlowSpeedAvailable && (!UserSettings.IsRotateTableNormally);
-                chkRotateTableSpeed.Checked = !noSpeedAvailable;
-                UserSettings.IsRotateTableNormally = !noSpeedAvailable;
+                var useSlowSpeed = turntable.IsUseSlowSpeedAvailable && (!UserSettings.IsRotateTableNormally);
+                chkRotateTableSpeed.Checked = !useSlowSpeed;
+                UserSettings.IsRotateTableNormally = !useSlowSpeed;
             }
 
             // The result is true when a turntable is online or when the licence check passes.
@@ -856,9 +856,9 @@ namespace Product_360_Spin
             // used for camera.downloadimages
         }
 
-        private void DisplayCameraSettings(bool p)
+        private void DisplayCameraSettings(bool isCameraReady)
         {
-            if (p)
+            if (isCameraReady)
             {
                 // This branch reads CameraName and BatteryLevel, so it must only be taken when
                 // camera is not null.
@@ -987,26 +987,26 @@ namespace Product_360_Spin
         /// </param>
         private void GetThumbnails(Project p)
         {
-            var d = new LoadThumbnails();
+            var thumbnailsDialog = new LoadThumbnails();
             // The dialog reads the originals from the current project. Its results are stored into
             // p.
-            d.FilePath = project.ProductOriginalsPath;
-            d.ImageFiles = project.GetImageFilesList();
-            d.ShowDialog();
+            thumbnailsDialog.FilePath = project.ProductOriginalsPath;
+            thumbnailsDialog.ImageFiles = project.GetImageFilesList();
+            thumbnailsDialog.ShowDialog();
             // Nothing changes unless the dialog returns OK. On any other result, the old
             // thumbnails and histograms stay in place.
-            if (d.results == DialogResult.OK)
+            if (thumbnailsDialog.results == DialogResult.OK)
             {
                 try
                 {
                     p.Thumbnails.Images.Clear();
-                    p.Thumbnails.Images.AddRange(d.Thumbnails.ToArray());
+                    p.Thumbnails.Images.AddRange(thumbnailsDialog.Thumbnails.ToArray());
                     // Thumbnails are shown at 120x80 pixels in the list.
                     p.Thumbnails.ImageSize = new Size(120, 80);
                     lvThumbnails.LargeImageList = p.Thumbnails;
                     lvThumbnails.Items.Clear();
                     lvThumbnails.Items.AddRange(
-                        d.ListViewItems
+                        thumbnailsDialog.ListViewItems
                             .Cast<ListViewItem>()
                             .Select((ListViewItem item) => (ListViewItem)item?.Clone())
                             .ToArray()
@@ -1015,7 +1015,7 @@ namespace Product_360_Spin
                     // Histograms are replaced together with the thumbnails, so their order matches
                     // the list items by index.
                     p.Histograms.Clear();
-                    p.Histograms.AddRange(d.Histograms);
+                    p.Histograms.AddRange(thumbnailsDialog.Histograms);
                 }
                 catch (Exception ex)
                 {
@@ -1026,7 +1026,7 @@ namespace Product_360_Spin
                     lvThumbnails.Items.Clear();
                 }
             }
-            d.Dispose();
+            thumbnailsDialog.Dispose();
         }
         #endregion
     }

@@ -61,12 +61,12 @@ namespace Product_360_Spin.Helpers
                 // Each axis is scaled separately because stretch mode ignores the aspect ratio.
                 // For example, an image 1920x1080 in a box 960x540 gives ratio 2, so the mouse
                 // point (100,50) becomes (200,100).
-                Single rac = image_width / width;
-                Single racY = image_height / height;
+                Single ratioX = image_width / width;
+                Single ratioY = image_height / height;
 
                 // Math.Round with no mode rounds halves to the even neighbour.
-                x = (float)Math.Round(x * rac, 0);
-                y = (float)Math.Round(y * racY, 0);
+                x = (float)Math.Round(x * ratioX, 0);
+                y = (float)Math.Round(y * ratioY, 0);
 
             }
             catch (DivideByZeroException ee)
