@@ -299,7 +299,6 @@ namespace Product_360_Spin.Classes
                 sb.AppendFormat("<img src='{0}{1}' />\n", HTMLImagesPath, filename);
             }
             sb.AppendFormat("</div>\n");
-            sb.ToString();
 
             return sb.ToString();
         }

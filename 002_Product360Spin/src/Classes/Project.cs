@@ -83,9 +83,8 @@ namespace Product_360_Spin.Classes
         public Project(string Name)
         {
             levels = new Levels() { min = 0, max = 255 };
-            var newProductName = Name;
-            UserSettings.ProductName = newProductName;
-            ProductName = newProductName;
+            UserSettings.ProductName = Name;
+            ProductName = Name;
             ProductPath = UserSettings.ProductPath;
         }
         /// <summary>
@@ -95,12 +94,10 @@ namespace Product_360_Spin.Classes
         public Project(string Name, string path)
         {
             levels = new Levels() { min = 0, max = 255 };
-            var newProductName = Name;
-            UserSettings.ProductName = newProductName;
-            ProductName = newProductName;
-            var newProductPath = path;
-            UserSettings.ProductPath = newProductPath;
-            ProductPath = newProductPath;
+            UserSettings.ProductName = Name;
+            ProductName = Name;
+            UserSettings.ProductPath = path;
+            ProductPath = path;
         }
         /// <summary>
         /// The product folder is created first so the subfolders have a parent. A failure is
@@ -310,7 +307,6 @@ namespace Product_360_Spin.Classes
             // product folder.
             using (XmlWriter xml = XmlWriter.Create(string.Format("{0}.xml", ProductName)))
             {
-                SettingsPropertyValueCollection SetCollection = Product_360_Spin.Properties.Settings.Default.PropertyValues;
                 foreach (SettingsPropertyValue pv in Product_360_Spin.Properties.Settings.Default.PropertyValues)
                 {
                     Console.WriteLine(string.Format("{0}: {1}", pv.Name, pv.PropertyValue));

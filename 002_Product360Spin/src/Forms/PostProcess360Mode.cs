@@ -69,8 +69,6 @@ namespace Product_360_Spin.Forms
 
                     Logger.Info(string.Format("Image {0}: Source file: {1}, Destination file: {2}", i, ImageFiles[i], destinationFile));
 
-                    string filename = Path.GetFileName(sourceFileName);
-
                     Bitmap image = new Bitmap(sourceFileName);
 
                     if (IsAutoCropImages)
