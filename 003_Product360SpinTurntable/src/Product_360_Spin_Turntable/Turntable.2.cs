@@ -128,7 +128,7 @@ namespace Product_360_Spin_Turntable
         {
             TT_Logger.Setup();
             TT_Logger.Info("Turntable started. Version " + Turntable.Version);
-            string configFileName = System.IO.Directory.GetCurrentDirectory() + "\\Models.xml";
+            string modelsFileName = System.IO.Directory.GetCurrentDirectory() + "\\Models.xml";
             string settingsOfTable = System.IO.Directory.GetCurrentDirectory() + @"\Turntables.config";
             info = new NumberFormatInfo();
             info.NumberDecimalSeparator = ".";
@@ -147,20 +147,20 @@ namespace Product_360_Spin_Turntable
                 }
 
                 // Load Models configuration data
-                XDocument document = XDocument.Load(configFileName);
+                XDocument document = XDocument.Load(modelsFileName);
                 XDocument xDocument = XDocument.Parse(document.ToString());
-                IEnumerable<XElement> TurntableSettings = from node in xDocument.Root.Elements("Turntable")
+                IEnumerable<XElement> modelEntries = from node in xDocument.Root.Elements("Turntable")
                                                           where (string)node.Attribute("Number") == BoardNumber
                                                           select node;
-                if (TurntableSettings.Count() == 0)
+                if (modelEntries.Count() == 0)
                 {
                     throw new Exception("Valid board number not found");
                 }
-                if (TurntableSettings.Count() > 1)
+                if (modelEntries.Count() > 1)
                 {
                     throw new Exception("Too many board numbers found");
                 }
-                this.ModelNumber = TurntableSettings.Attributes("Model").First().Value.ToString();
+                this.ModelNumber = modelEntries.Attributes("Model").First().Value;
             }
             catch (Exception ex)
             {
@@ -178,26 +178,26 @@ namespace Product_360_Spin_Turntable
                 configHelper.RSAObject = RSAObject;
 
                 // Load settings configuration               
-                XmlDocument CopyOfDoc = new XmlDocument();
-                CopyOfDoc.Load(settingsOfTable);
-                XmlNode TurntableSection = CopyOfDoc.SelectSingleNode("//configuration/Turntables");
-                XmlNode NewOne = configHelper.Decrypt(TurntableSection);
+                XmlDocument settingsDocument = new XmlDocument();
+                settingsDocument.Load(settingsOfTable);
+                XmlNode TurntableSection = settingsDocument.SelectSingleNode("//configuration/Turntables");
+                XmlNode decryptedSection = configHelper.Decrypt(TurntableSection);
 
                 // Load Settings configuration data
                 XDocument doc = new XDocument();
-                using (var writer = doc.CreateWriter()) NewOne.WriteTo(writer);
-                IEnumerable<XElement> TurntableSettings2 = from node in doc.Root.Elements("Turntable")
+                using (var writer = doc.CreateWriter()) decryptedSection.WriteTo(writer);
+                IEnumerable<XElement> settingsEntries = from node in doc.Root.Elements("Turntable")
                                                            where (string)node.Attribute("Number") == BoardNumber
                                                            select node;
                 CultureInfo cultureInfo = CultureInfo.InvariantCulture;
-                this.StepperMultiplier = Convert.ToDouble(TurntableSettings2.Descendants("Multiplier").First().Value, cultureInfo);
-                this.AnglePerStep = Convert.ToDouble(TurntableSettings2.Descendants("AnglePerStep").First().Value, cultureInfo);
-                this.GearRatio = Convert.ToDouble(TurntableSettings2.Descendants("GearRatio").First().Value, cultureInfo);
-                this.MaxRPM = Convert.ToInt32(TurntableSettings2.Descendants("MaxRPM").First().Value, cultureInfo);
-                this.NormalAcceleration = Convert.ToInt32(TurntableSettings2.Descendants("NormalAcceleration").First().Value, cultureInfo);
-                this.SlowAcceleration = Convert.ToInt32(TurntableSettings2.Descendants("SlowAcceleration").First().Value, cultureInfo);
-                this.NormalMotorSpeed = Convert.ToInt32(TurntableSettings2.Descendants("NormalMotorSpeed").First().Value, cultureInfo);
-                this.SlowMotorSpeed = Convert.ToInt32(TurntableSettings2.Descendants("SlowMotorSpeed").First().Value, cultureInfo);
+                this.StepperMultiplier = Convert.ToDouble(settingsEntries.Descendants("Multiplier").First().Value, cultureInfo);
+                this.AnglePerStep = Convert.ToDouble(settingsEntries.Descendants("AnglePerStep").First().Value, cultureInfo);
+                this.GearRatio = Convert.ToDouble(settingsEntries.Descendants("GearRatio").First().Value, cultureInfo);
+                this.MaxRPM = Convert.ToInt32(settingsEntries.Descendants("MaxRPM").First().Value, cultureInfo);
+                this.NormalAcceleration = Convert.ToInt32(settingsEntries.Descendants("NormalAcceleration").First().Value, cultureInfo);
+                this.SlowAcceleration = Convert.ToInt32(settingsEntries.Descendants("SlowAcceleration").First().Value, cultureInfo);
+                this.NormalMotorSpeed = Convert.ToInt32(settingsEntries.Descendants("NormalMotorSpeed").First().Value, cultureInfo);
+                this.SlowMotorSpeed = Convert.ToInt32(settingsEntries.Descendants("SlowMotorSpeed").First().Value, cultureInfo);
             }
             catch (Exception ex)
             {
@@ -256,7 +256,6 @@ namespace Product_360_Spin_Turntable
         {
             #region Locals
 
-            string RetValue = new string(' ', 255);
             FT_STATUS ftStatus = FT_STATUS.FT_OK;
             FTDI ftdiDevice = new FTDI();
 
@@ -433,7 +432,6 @@ namespace Product_360_Spin_Turntable
             TT_Logger.Info("Rotate table");
 
             #region Locals
-            string RetValue = new string(' ', 64);
             FT_STATUS ftStatus = FT_STATUS.FT_OK;
             FTDI ftdiDevice = new FTDI();
             #endregion
@@ -519,7 +517,6 @@ namespace Product_360_Spin_Turntable
             TT_Logger.Info("Rotate table continuously");
 
             #region Locals
-            string RetValue = new string(' ', 64);
             FT_STATUS ftStatus = FT_STATUS.FT_OK;
             FTDI ftdiDevice = new FTDI();
             #endregion
@@ -601,7 +598,6 @@ namespace Product_360_Spin_Turntable
             TT_Logger.Info("Stop Table Rotation");
 
             #region Locals
-            string RetValue = new string(' ', 64);
             FT_STATUS ftStatus = FT_STATUS.FT_OK;
             FTDI ftdiDevice = new FTDI();
             #endregion
@@ -770,11 +766,11 @@ namespace Product_360_Spin_Turntable
             return this.IsTurntableOnline;
         }
 
-        public string GetChipType(FTDI.FT_DEVICE fT_DEVICE)
+        public string GetChipType(FTDI.FT_DEVICE deviceType)
         {
-            if (this.BoardChipType.ContainsKey(fT_DEVICE))
+            if (this.BoardChipType.ContainsKey(deviceType))
             {
-                return this.BoardChipType[fT_DEVICE];
+                return this.BoardChipType[deviceType];
             }
 
             return "Unknown";
@@ -1052,12 +1048,12 @@ namespace Product_360_Spin_Turntable
         {
             TT_Logger.Info("GetGearRatio()");
 
-            return this.GearRatio; ;
+            return this.GearRatio;
         }
 
         public double GetAnglePerStep()
         {
-            return this.AnglePerStep; ;
+            return this.AnglePerStep;
         }
 
         public string GetTargetSpeed()
@@ -1069,7 +1065,7 @@ namespace Product_360_Spin_Turntable
             uint bytesWritten = 0;
             uint bufferSize = 0;
             string buffer = new string(' ', 64); //Adjust as needed
-            string currentSpeed = "";
+            string targetSpeed = "";
             FT_STATUS ftStatus = FT_STATUS.FT_OK;
             FTDI ftdiDevice = new FTDI();
             #endregion
@@ -1112,7 +1108,7 @@ namespace Product_360_Spin_Turntable
                         throw new Exception(string.Format("Read() error: {0}", ftStatus));
                     }
 
-                    currentSpeed = GetParameter(buffer, 2);
+                    targetSpeed = GetParameter(buffer, 2);
                 }
                 else
                 {
@@ -1141,7 +1137,7 @@ namespace Product_360_Spin_Turntable
                 this.Status = ftStatus;
             }
 
-            return currentSpeed;
+            return targetSpeed;
         }
 
         /// <summary>
@@ -1244,14 +1240,12 @@ namespace Product_360_Spin_Turntable
 
         private string GetMotorSpeedCommand()
         {
-            string cmd = $"{(this.IsUseSlowSpeed ? this.SlowMotorSpeed : this.NormalMotorSpeed).ToString()}R";
-            return cmd;
+            return $"{(this.IsUseSlowSpeed ? this.SlowMotorSpeed : this.NormalMotorSpeed).ToString()}R";
         }
 
         private string GetAccelerationCommnad()
         {
-            string cmd = $"{(this.IsUseSlowSpeed ? this.SlowAcceleration : this.NormalAcceleration).ToString()}P"; ;
-            return cmd;
+            return $"{(this.IsUseSlowSpeed ? this.SlowAcceleration : this.NormalAcceleration).ToString()}P";
         }
 
         public bool SetTargetSpeed(int speed)
@@ -1317,7 +1311,6 @@ namespace Product_360_Spin_Turntable
         {
             #region locals
 
-            int speed;
             double microStep = 4;
             double anglePerStep = 1.8;
             double gearRatio = 1;
@@ -1338,9 +1331,7 @@ namespace Product_360_Spin_Turntable
 
             gearRatio = GetGearRatio();
 
-            speed = (int)System.Math.Round((360 / anglePerStep) * (64 / microStep) * (RPM / 60) * gearRatio, 0);
-
-            return speed;
+            return (int)System.Math.Round((360 / anglePerStep) * (64 / microStep) * (RPM / 60) * gearRatio, 0);
         }
 
         public uint GetMaxStepRate(FTDI ftdiDevice)
@@ -1403,7 +1394,7 @@ namespace Product_360_Spin_Turntable
 
         public int GetMaxRPM()
         {
-            TT_Logger.Info($"GetMaxRPM()");
+            TT_Logger.Info("GetMaxRPM()");
             return this.MaxRPM;
         }        
 
@@ -1426,9 +1417,9 @@ namespace Product_360_Spin_Turntable
                     ftStatus = ftdiDevice.Write(ReportBoardNumber, 6, ref bytesWritten);
                     if (ftStatus != FT_STATUS.FT_OK)
                     {
-                        string ex = $"FTDI Error (16384?): {ftStatus}";
-                        TT_Logger.Error(ex);
-                        throw new Exception($"ReportBoardNumber: {ex}");
+                        string message = $"FTDI Error (16384?): {ftStatus}";
+                        TT_Logger.Error(message);
+                        throw new Exception($"ReportBoardNumber: {message}");
                     }
 
                     // Have to wait for the data to arrive in the FT queue
@@ -1924,23 +1915,23 @@ namespace Product_360_Spin_Turntable
             // Needs special processing
             if (!string.IsNullOrWhiteSpace(firmwareRunNumber))
             {
-                ulong test = System.Convert.ToUInt64(firmwareRunNumber);
+                ulong packedRunNumber = System.Convert.ToUInt64(firmwareRunNumber);
                 string Letter = "";
-                uint Number1 = 0;
-                uint Number2 = 0;
+                uint number = 0;
+                uint letterCode = 0;
 
-                Number1 = (uint)(test & 0x0000FFFF);
-                Number2 = (uint)((test & 0x00FF0000) >> 16);
-                if (Number2 >= 'A' && Number2 <= 'Z')
+                number = (uint)(packedRunNumber & 0x0000FFFF);
+                letterCode = (uint)((packedRunNumber & 0x00FF0000) >> 16);
+                if (letterCode >= 'A' && letterCode <= 'Z')
                 {
-                    Letter = System.Convert.ToChar(Number2).ToString();
+                    Letter = System.Convert.ToChar(letterCode).ToString();
                 }
                 else
                 {
-                    Letter = Number2.ToString(this.XMotor);
+                    Letter = letterCode.ToString("X");
                 }
 
-                this.FirmwareRunNumber = Letter + Number1.ToString();
+                this.FirmwareRunNumber = Letter + number.ToString();
             }
             return this.FirmwareRunNumber;
         }
@@ -2183,7 +2174,7 @@ namespace Product_360_Spin_Turntable
 
             try
             {
-                ftStatus = ftdiDevice.Write("16418?", 6, ref bytesWritten);
+                ftStatus = ftdiDevice.Write(ReportFirmwareRunNumber, 6, ref bytesWritten);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
                     throw new Exception(string.Format("FTDI Error: {0}", ftStatus));
@@ -2229,8 +2220,7 @@ namespace Product_360_Spin_Turntable
 
         public int MicrostepsPerRevolution()
         {
-            int retVal = 0;
-            return retVal;
+            return 0;
         }
 
         string GetStep()
@@ -2238,7 +2228,6 @@ namespace Product_360_Spin_Turntable
             #region Locals
             double step;
             int numShots = this.NumberOfShots;
-            string strStep = "";
             #endregion
 
             if (this.NumberOfShots > 1)
@@ -2263,15 +2252,12 @@ namespace Product_360_Spin_Turntable
                 TT_Logger.Error($"Invalid step size {tempStep}");
                 throw new Exception($"Invalid step size {tempStep}");
             }
-            strStep = $"{dir}{tempStep.ToString()}SI";            
-
-            return strStep;
+            return $"{dir}{tempStep.ToString()}SI";
         }
 
         public void InitialiseSequence()
         {
             #region locals
-            string RetValue = new string(' ', 64);
             FT_STATUS ftStatus = FT_STATUS.FT_OK;
             FTDI ftdiDevice = new FTDI();
             #endregion
@@ -2489,17 +2475,17 @@ namespace Product_360_Spin_Turntable
         }
 
         /// <summary>
-        /// Split string and return parameter at index v.
+        /// Split string and return the parameter at the given index.
         /// </summary>
         /// <param name="buffer"></param>
-        /// <param name="v"></param>
+        /// <param name="index"></param>
         /// <returns></returns>
-        string GetParameter(string buffer, int v)
+        string GetParameter(string buffer, int index)
         {
 
-            char[] delimiter = { (char)44, (char)13, (char)10 };
+            char[] delimiter = { ',', '\r', '\n' };
             string[] split = buffer.Split(delimiter);
-            return split[v];
+            return split[index];
         }
 
         public bool SendCommand(string command)
@@ -2516,7 +2502,7 @@ namespace Product_360_Spin_Turntable
                 ftStatus = ftdiDevice.GetNumberOfDevices(ref this.NumberOfDevices);
                 if (ftStatus != FT_STATUS.FT_OK)
                 {
-                    throw new Exception(string.Format($"SendCommand().GetNumberOfDevices() error: {ftStatus}"));
+                    throw new Exception($"SendCommand().GetNumberOfDevices() error: {ftStatus}");
                 }
 
                 if (ftStatus == FT_STATUS.FT_OK) // Are there any devices here
